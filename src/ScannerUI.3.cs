@@ -64,11 +64,11 @@ namespace Quest.Tuning.Oracle.Scanner
             // whichever of the two is chosen here.
             if (AGridAction == TAction.DeleteAllJob || AGridAction == TAction.DeleteJob)
             {
-                groupScanJob = (Quest.Tuning.Oracle.Common.Group)ucGroupList.SelectedGroup;
+                groupScanJob = (Group)ucGroupList.SelectedGroup;
             }
             else
             {
-                groupScanJob = (Quest.Tuning.Oracle.Common.Group)ucGroupList.SelectedGroup_NewInstance;
+                groupScanJob = (Group)ucGroupList.SelectedGroup_NewInstance;
             }
 
             // might be left over from a previous command, if the user aborted on a warning 

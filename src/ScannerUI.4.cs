@@ -658,40 +658,40 @@ namespace Quest.Tuning.Oracle.Scanner
 
                     // The displayed number is SQLID plus one, so SQLID 0 is shown as the first
                     // statement.
-                    NewSQLs[this.colSQL] = string.Format(ScannerUI.rcScannerUI.SqlName,  (s.SQLID + 1).ToString());
+                    NewSQLs[this.colSQL] = string.Format(rcScannerUI.SqlName,  (s.SQLID + 1).ToString());
 
                     // An empty name falls back to the numbered label, so the name column is never
                     // blank.
-                    NewSQLs[this.colSQLName] = (s.SQLName == string.Empty) ? string.Format(ScannerUI.rcScannerUI.SqlName, (s.SQLID + 1).ToString()) : s.SQLName;
+                    NewSQLs[this.colSQLName] = (s.SQLName == string.Empty) ? string.Format(rcScannerUI.SqlName, (s.SQLID + 1).ToString()) : s.SQLName;
 
                     NewSQLs[colSQLID] = s.SQLID;
 
                     if (s.HasConversion)
                     {
-                        NewSQLs[colHasConversion] = ScannerUI.rcScannerUI.True;
+                        NewSQLs[colHasConversion] = rcScannerUI.True;
                     }
                     else
                     {
-                        NewSQLs[colHasConversion] = ScannerUI.rcScannerUI.False;
+                        NewSQLs[colHasConversion] = rcScannerUI.False;
                     }
 
                     // A classification outside these four leaves the cell empty.
                     switch (s.ClassificationType)
                     {
                         case TClassificationType.COMPLEX:
-                            NewSQLs[colSQLClassification] = ScannerUI.rcScannerUI.Complex;
+                            NewSQLs[colSQLClassification] = rcScannerUI.Complex;
                             break;
 
                         case TClassificationType.PROBLEMATIC:
-                            NewSQLs[colSQLClassification] = ScannerUI.rcScannerUI.Problematic;
+                            NewSQLs[colSQLClassification] = rcScannerUI.Problematic;
                             break;
 
                         case TClassificationType.SIMPLE:
-                            NewSQLs[colSQLClassification] = ScannerUI.rcScannerUI.Simple;
+                            NewSQLs[colSQLClassification] = rcScannerUI.Simple;
                             break;
 
                         case TClassificationType.INVALID:
-                            NewSQLs[colSQLClassification] = ScannerUI.rcScannerUI.Invalid;
+                            NewSQLs[colSQLClassification] = rcScannerUI.Invalid;
                             break;
                     }
 
@@ -718,22 +718,22 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         private TClassificationType ClassificationStringToType(string str)
         {
-            if (str == ScannerUI.rcScannerUI.Complex)
+            if (str == rcScannerUI.Complex)
             {
                 return TClassificationType.COMPLEX;
             }
 
-            if (str == ScannerUI.rcScannerUI.Invalid)
+            if (str == rcScannerUI.Invalid)
             {
                 return TClassificationType.INVALID;
             }
 
-            if (str == ScannerUI.rcScannerUI.Problematic)
+            if (str == rcScannerUI.Problematic)
             {
                 return TClassificationType.PROBLEMATIC;
             }
 
-            if (str == ScannerUI.rcScannerUI.Simple)
+            if (str == rcScannerUI.Simple)
             {
                 return TClassificationType.SIMPLE;
             }

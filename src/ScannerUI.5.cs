@@ -30,7 +30,7 @@ using Quest.Tuning.Oracle.Common;
 using Quest.Tuning.Oracle.TargetDBManager;
 using Quest.Tuning.Oracle.ConnectionPoolWrapper;
 using Quest.Tuning.MessageBox;
-using WinFormsUI.Docking;
+using Quest.Tuning.Common.Business.DebugLog;
 using System.Collections.Generic;
 
 namespace Quest.Tuning.Oracle.Scanner

@@ -89,7 +89,7 @@ namespace Quest.Tuning.Oracle.Scanner
       {
       }
 
-      public TListOfJobProcessing(ScannerUI.TJobProcessing[] aElement)
+      public TListOfJobProcessing(params ScannerUI.TJobProcessing[] aElement)
         : base(aElement)
       {
       }

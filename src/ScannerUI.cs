@@ -228,6 +228,21 @@ namespace Quest.Tuning.Oracle.Scanner
 			tlwPlan.SizeChanged += tlwPlan_SizeChanged;
 		}
 
+		/// <summary>
+		/// The screen's start-up work: status images, the saved layout, the common popup, help, the
+		/// action states, and the group list, requested once the handle exists.
+		/// </summary>
+		private void ScannerUI_Load(object sender, EventArgs e)
+		{
+			InitJobStatusImageCombo();
+			LoadLayout();
+			AttachCommonPopup();
+			initHelp();
+			UpdateActions();
+			if (ExecuteInController_Dispatcher != null)
+				ExecuteInController_Dispatcher(TScannerUIActions.ScanGroups_Request, new Groups());
+		}
+
 		private void tlwPlan_SizeChanged(object sender, EventArgs e)
 		{
 			// BeginInvoke needs a handle, so resizes that happen before the control is shown are

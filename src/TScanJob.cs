@@ -43,7 +43,8 @@ namespace Quest.Tuning.Oracle.Scanner
         Database,
         IOError,
         Initializing,
-        PANotFound
+        PANotFound,
+        UpgradingCompleted, PatchingCompleted, TSAECompleted, TSAECompletedOneOrMorePhase, Recommended, Analyzed, SendingToAIM, SendingToUI, AutoAcceptCompleted, ImpactAnalysisCompleted, None, Aborting, LoadingSQLs
     }
     /// <summary>
     /// Real sub-types run from 101 to 109, which keeps them apart from the TScanJobStatus numbers.

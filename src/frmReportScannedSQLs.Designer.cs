@@ -1253,7 +1253,7 @@ namespace Quest.Tuning.Oracle.Scanner
             this.GroupHeader1});
             resources.ApplyResources(this, "$this");
             this.Version = "16.1";
-            this.OnAfterPrint += new DevExpressXtraReport.delegate_OnBeforeAfterPrintReport(this.frmReportScannedSQLs_OnAfterPrint);
+            this.OnAfterPrint += new Quest.Tuning.Common.DevExpressCtrls.DevExpressXtraReport.delegate_OnBeforeAfterPrintReport(this.frmReportScannedSQLs_OnAfterPrint);
             this.Controls.SetChildIndex(this.GroupHeader1, 0);
             this.Controls.SetChildIndex(this.ReportHeader, 0);
             this.Controls.SetChildIndex(this.PageFooter, 0);

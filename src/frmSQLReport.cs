@@ -17,7 +17,7 @@ using System.Data.SqlClient;
 using System.Threading;
 using System.Globalization;
 using DevExpress.XtraReports.UserDesigner;
-using Quest.Tuning.Common.DevExpressCtrls.DevExpressXtraReport;
+using static Quest.Tuning.Common.DevExpressCtrls.DevExpressXtraReport;
 using Quest.Tuning.MessageBox;
 
 namespace Quest.Tuning.Oracle.Scanner

@@ -1,0 +1,6 @@
+using Xunit;
+namespace Scanner.Tests {
+    public class SmokeTests {
+        [Fact] public void Builds() { Assert.True(true); }
+    }
+}
