@@ -217,6 +217,8 @@ namespace Quest.Tuning.Oracle.Scanner
 			// The member name must match the table name inside ScanDataSet, or the grid binds to
 			// nothing.
 			grdScanJobs.DataMember = "ScanJob";
+			grdSQLList.DataSource = ScanDataSet;
+			grdSQLList.DataMember = "Sqls";
 
 			sqlEditor.ShowOptimizeWithDefault = true;
 

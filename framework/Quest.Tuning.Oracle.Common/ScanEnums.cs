@@ -1,0 +1,132 @@
+namespace Quest.Tuning.Oracle.Common
+{
+    /// <summary>
+    /// Kind of a scan job. FILE, DB_OBJECT and PUSHED_SQL are the three kinds the scanner
+    /// creates; the other names share their values or are distinct kinds that no job gets.
+    /// </summary>
+    public enum TCommonScanJobType
+    {
+        Undefined = 0,
+        // source file job
+        FILE = 1,
+        File = FILE,
+        SQLFile = FILE,
+        AddScanSource = FILE,
+        // database object job
+        DB_OBJECT = 2,
+        Schema = DB_OBJECT,
+        AddScanDBObject = DB_OBJECT,
+        // Inspector job
+        PUSHED_SQL = 3,
+        SQLTuningSet = PUSHED_SQL,
+        SQLSet = PUSHED_SQL,
+        AddScanSGA = PUSHED_SQL,
+        None = 10,
+        Empty = 11,
+        Unspecified = 12,
+        AWR = 13,
+        ASH = 14,
+        ActiveSession = 15,
+        AddFPIO = 16,
+        AddScanSGA1 = 17,
+        BaselineID = 18,
+        Cursor = 19,
+        ProfileAnalysisJob = 20,
+        Repository = 21,
+        SQL = 22,
+        SQLText_ProfileConnection = 23,
+        SQLText_SchemaConnection = 24,
+        SQLTrace = 25,
+        SQLTune = 26,
+        SchemaPlus = 27,
+        Security_Scan = 28,
+        TelsanixPARepository = 29
+    }
+
+    public enum TCommonScanJobSubType
+    {
+        Undefined = 0,
+        None = Undefined,
+        Empty = Undefined,
+        Unspecified = Undefined,
+        // source files
+        SQLplus = 1,
+        SourceCodeSQLPlus = SQLplus,
+        COBOL = 2,
+        SourceCodeCobol = COBOL,
+        BINARY = 3,
+        SourceCodeBinary = BINARY,
+        // database objects
+        PROCEDURE = 11,
+        DBObjectProcedure = PROCEDURE,
+        PACKAGE = 12,
+        DBObjectPackage = PACKAGE,
+        FUNCTION = 13,
+        DBObjectFunction = FUNCTION,
+        TRIGGER = 14,
+        DBObjectTrigger = TRIGGER,
+        VIEW = 15,
+        DBObjectView = VIEW,
+        MATERIALIZED_VIEW = 16,
+        DBObjectMaterializedView = MATERIALIZED_VIEW,
+        // Inspector
+        INSPECTOR = 21
+    }
+
+    /// <summary>
+    /// Classification of a scanned SQL. The SQL-list icon names share the values of the
+    /// classification whose icon they draw (image list: Simple, Complex, Invalid, Problematic).
+    /// Error and NotPinpointed (no plan shown in reports) are the invalid SQL.
+    /// </summary>
+    public enum TClassificationType
+    {
+        UNKNOWN = 0,
+        NoClassificationAvailable = UNKNOWN,
+        SIMPLE = 1,
+        Simple = SIMPLE,
+        Warnings = SIMPLE,
+        COMPLEX = 2,
+        Complex = COMPLEX,
+        Tuned = COMPLEX,
+        PROBLEMATIC = 3,
+        Problematic = PROBLEMATIC,
+        Problem = PROBLEMATIC,
+        Tunable = PROBLEMATIC,
+        INVALID = 4,
+        Invalid = INVALID,
+        Pending = INVALID,
+        Error = INVALID,
+        NotPinpointed = INVALID
+    }
+
+    public enum TPlanImageMode
+    {
+        Local = 0,
+        WholePlan,
+        TextOfDbms,
+        TextFormatted,
+        TextBasic,
+        TextTypical,
+        TextAll,
+        TextAdvanced,
+        OutlinePlan,
+        FullPlan,
+        NoStat,
+        BillBoards,
+        Expanded,
+        Unnest,
+        Fused,
+        LineText,
+        LineTextBasic,
+        LineTextTypical,
+        LineTextSerial,
+        LineTextAll,
+        LineTextAdvanced,
+        OutLineText
+    }
+
+    public enum TGroupSource
+    {
+        ScanJobOnDemand = 0
+    }
+}

@@ -1,6 +1,0 @@
-using Xunit;
-namespace Scanner.Tests {
-    public class SmokeTests {
-        [Fact] public void Builds() { Assert.True(true); }
-    }
-}
