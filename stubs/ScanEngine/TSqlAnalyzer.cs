@@ -403,6 +403,8 @@ namespace QTScanLib
                     return "FROM is not followed by a table.";
                 if (t[k].Is("WHERE") && (CClauseEnd.Contains(t[k + 1].Upper) || t[k + 1].Text == ")"))
                     return "WHERE is not followed by a condition.";
+                if (t[k].Is("SET") && (CClauseEnd.Contains(t[k + 1].Upper) || t[k + 1].Text == ")" || t[k + 1].Text == ","))
+                    return "SET is not followed by a column.";
             }
             int vMain = MainStart(t);
             if (vMain >= t.Count)

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Scanner.Tests
 {
+    [Collection("Scanner")]
     public class GroupTests
     {
         private readonly ScannerApp App = ScannerApp.Instance;

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Quest.Tuning.Oracle.Common;
+using Quest.Tuning.Common.Business;
 using Quest.Tuning.Oracle.Scanner;
+using Xunit;
 
 namespace Scanner.Tests
 {
@@ -35,6 +39,7 @@ namespace Scanner.Tests
 
         public readonly string Folder;
         public Form Main;
+        private Thread FUIThread;
         public ScannerUI Screen;
         public TScannerController Controller;
 
@@ -53,7 +58,7 @@ namespace Scanner.Tests
             Environment.SetEnvironmentVariable("SCANNER_NO_DIALOGS", "1");
 
             ManualResetEvent vShown = new ManualResetEvent(false);
-            Thread vUIThread = new Thread(() =>
+            Thread vUIThread = FUIThread = new Thread(() =>
             {
                 Main = Program.CreateMainWindow();
                 Main.Shown += delegate { vShown.Set(); };
@@ -66,6 +71,19 @@ namespace Scanner.Tests
                 throw new TimeoutException("the main window did not open");
             Screen = Ui(() => (ScannerUI)Main.Controls[0]);
             Controller = TScannerController.getScannerController(null);
+        }
+
+        /// <summary>Closes the main window as a user does (its layout is saved) and ends the UI thread.</summary>
+        public static void Shutdown()
+        {
+            lock (FLock)
+            {
+                if (FInstance == null)
+                    return;
+                FInstance.Ui(() => FInstance.Main.Close());
+                FInstance.FUIThread.Join(30000);
+                FInstance = null;
+            }
         }
 
         public string FilePath(string aName) { return Path.Combine(Folder, aName); }
@@ -112,5 +130,110 @@ namespace Scanner.Tests
                 throw new InvalidOperationException("group not added");
             return (Group)vArgs[1];
         }
+            public void RequestGroups()
+        {
+            Ui(() => Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanGroups_Request, new Groups()));
+        }
+
+        public Group Listed(string aName)
+        {
+            Groups vGroups = (Groups)Ui(() => GroupList.Groups);
+            return vGroups == null ? null : vGroups.FGroupCollection.FirstOrDefault(g => g.GroupName == aName);
+        }
+
+        /// <summary>Selects the group in the group list, as a click does, and waits for its aJobCount jobs.</summary>
+        public Group SelectGroup(string aName, int aJobCount)
+        {
+            RequestGroups();
+            WaitFor(() => Listed(aName) != null, "group " + aName + " in the list");
+            Group vGroup = Listed(aName);
+            Ui(() => { GroupList.SelectedGroup = vGroup; });
+            WaitFor(() => GroupList.SelectedGroup == vGroup && Jobs.Rows.Count == aJobCount && !(bool)Field("FIsGettingScanJobList"), "the jobs of " + aName);
+            return vGroup;
+        }
+
+        /// <summary>A new group with the given jobs (made as the wizard makes them), selected in the screen.</summary>
+        public Group GroupWithJobs(string aName, params CommonScanJob[] aJobs)
+        {
+            Group vGroup = AddGroup(aName);
+            vGroup = SelectGroup(aName, 0);
+            CommonScanGroup vAdd = new CommonScanGroup();
+            vAdd.GroupID = vGroup.GroupID;
+            vAdd.GroupSource = TGroupSource.ScanJobOnDemand;
+            vAdd.CommonScanJobs.AddRange(aJobs);
+            Ui(() => Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Insert, vAdd));
+            WaitFor(() => Jobs.Rows.Count == aJobs.Length, "the added jobs");
+            return vGroup;
+        }
+
+        public static CommonScanJob FileJob(string aPath, TCommonScanJobSubType aSubType)
+        {
+            CommonScanJob vJob = new CommonScanJob();
+            vJob.JobType = TCommonScanJobType.FILE;
+            vJob.JobSubType = aSubType;
+            vJob.PathORSchema = Path.GetDirectoryName(aPath);
+            vJob.Name = Path.GetFileName(aPath);
+            return vJob;
+        }
+
+        public static CommonScanJob ObjectJob(string aOwner, string aName, TCommonScanJobSubType aSubType)
+        {
+            CommonScanJob vJob = new CommonScanJob();
+            vJob.JobType = TCommonScanJobType.DB_OBJECT;
+            vJob.JobSubType = aSubType;
+            vJob.PathORSchema = aOwner;
+            vJob.Name = aName;
+            return vJob;
+        }
+
+        public string WriteSource(string aName, string aText)
+        {
+            File.WriteAllText(FilePath(aName), aText);
+            return FilePath(aName);
+        }
+
+        public DataRow JobRow(string aName)
+        {
+            return Ui(() => Jobs.Rows.Cast<DataRow>().First(r => r["colObjectName"].ToString() == aName));
+        }
+
+        /// <summary>
+        /// Scans the named jobs of the selected group as the screen's scan button does once the licence
+        /// check has passed (Action_OnGrid, ScanJob), and waits until none of them is waiting or running.
+        /// </summary>
+        public void Scan(Group aGroup, params string[] aJobNames)
+        {
+            Group vRequest = (Group)aGroup.CloneWithoutJobs();
+            foreach (string vName in aJobNames)
+            {
+                DataRow vRow = JobRow(vName);
+                ScanJob vJob = new ScanJob();
+                vJob.JobID = (int)vRow["colJobID"];
+                vJob.JobType = (TCommonScanJobType)vRow["colJobType"];
+                vJob.ParsingSchema = vRow["colSchema"].ToString();
+                vRequest.ScanJobs.Add(vJob.JobID, vJob);
+            }
+            Ui(() => Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Scan, vRequest));
+            WaitFor(() => aJobNames.All(n => Finished(JobRow(n))), "the end of the scan");
+        }
+
+        public static bool Finished(DataRow aRow)
+        {
+            TScanJobStatus vStatus = (TScanJobStatus)Convert.ToInt32(aRow["colStatus"]);
+            return vStatus == TScanJobStatus.Completed || vStatus == TScanJobStatus.Aborted || vStatus == TScanJobStatus.FileNotFound
+                || vStatus == TScanJobStatus.ObjectNotFound || vStatus == TScanJobStatus.Error;
+        }
+    }
+}
+
+namespace Scanner.Tests
+{
+    /// <summary>All tests share the one program; it is closed when they are done.</summary>
+    [CollectionDefinition("Scanner")]
+    public class ScannerCollection : ICollectionFixture<ScannerShutdown> { }
+
+    public class ScannerShutdown : IDisposable
+    {
+        public void Dispose() { ScannerApp.Shutdown(); }
     }
 }
