@@ -195,11 +195,11 @@ namespace Quest.Tuning.Oracle.Scanner
                                 if ((AGridAction == TAction.GenerateSQLReport) ||
                                     (AGridAction == TAction.GenerateJobReport))
                                 {
-                                    // A job report always takes only the focused SQL row. An SQL
+                                    // A job report takes every SQL row of the job. An SQL
                                     // report uses the scope that FGenerateReportInfo holds, which
                                     // can cover several SQL rows.
                                     TActionScope AReportScope = (AGridAction == TAction.GenerateJobReport)
-                                                                    ? TActionScope.CurrentFocused
+                                                                    ? TActionScope.All
                                                                     : FGenerateReportInfo.ReportScope;
 
                                     foreach (DataRow sqlRow in GridMultiSelectBehavior.GetRows<DataRow>(grdViewSQLList,

@@ -295,6 +295,11 @@ namespace Quest.Tuning.Oracle.Scanner
                             case TScanJobStatus.FileNotFound:
                             case TScanJobStatus.ObjectNotFound:
                             case TScanJobStatus.InspectorNotFound:
+                            case TScanJobStatus.OutofMemory:
+                            case TScanJobStatus.OutofResource:
+                            case TScanJobStatus.Database:
+                            case TScanJobStatus.IOError:
+                            case TScanJobStatus.PANotFound:
                                 ++vScanGroupSummary.NumOfJobsError;
                                 break;
                             case TScanJobStatus.Blank:

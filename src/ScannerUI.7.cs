@@ -906,7 +906,7 @@ namespace Quest.Tuning.Oracle.Scanner
 		/// <param name="e">The <see cref="DevExpress.XtraBars.ItemClickEventArgs"/> instance containing the event data.</param>
 		private void btnDeleteSelected_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			Action_OnGrid(TAction.DeleteJob, TActionScope.FocusedRowOnly);
+			Action_OnGrid(TAction.DeleteJob, TActionScope.Selected);
 		}
 
 		#endregion Schedule Tasks

@@ -532,7 +532,7 @@ namespace Quest.Tuning.Oracle.Scanner {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The scanner has detected equivalent duplicates that were removed..
+        ///   Looks up a localized string similar to The scanner has detected equivalent duplicates but did not remove them..
         /// </summary>
         internal static string TElimatedDuplicate_False {
             get {
@@ -541,7 +541,7 @@ namespace Quest.Tuning.Oracle.Scanner {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The scanner has detected equivalent duplicates but did not remove them..
+        ///   Looks up a localized string similar to The scanner has detected equivalent duplicates that were removed..
         /// </summary>
         internal static string TElimatedDuplicate_True {
             get {

@@ -1,5 +1,8 @@
+using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
+using Quest.Tuning.Common.Business.DebugLog;
+using Quest.Tuning.Common.DebugLog;
 
 namespace Quest.Tuning.Common.DevExpressCtrls
 {
@@ -22,7 +25,8 @@ namespace Quest.Tuning.Common.DevExpressCtrls
     /// <summary>
     /// Base of the program's reports. ShowPreviewDialogCustom opens the report's preview (print and
     /// export are there) and raises OnAfterPrint once the preview is closed, so the report can put
-    /// back what it changed for printing (the UI culture).
+    /// back what it changed for printing (the UI culture). With no user to see it (SCANNER_NO_DIALOGS=1,
+    /// as for message boxes) the document is made and its text logged instead.
     /// </summary>
     public class DevExpressXtraReport : XtraReport
     {
@@ -34,7 +38,10 @@ namespace Quest.Tuning.Common.DevExpressCtrls
         {
             try
             {
-                ShowPreviewDialog();
+                if (Environment.GetEnvironmentVariable("SCANNER_NO_DIALOGS") == "1")
+                    TLogMessage.SendLog(LogCategory.UIEvent, "Report preview '" + (Name ?? GetType().Name) + "':" + Environment.NewLine + DocumentText);
+                else
+                    ShowPreviewDialog();
             }
             finally
             {

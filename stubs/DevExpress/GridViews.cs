@@ -621,6 +621,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (cb != null) text.AutoCompleteCustomSource.AddRange(Array.ConvertAll(new List<object>(cb.Items).ToArray(), Convert.ToString));
                 editor = text;
             }
+            editor.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) e.IsInputKey = true; };   // else the grid takes them
             editor.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Escape) { HideEditor(); dgv.Focus(); e.Handled = true; }

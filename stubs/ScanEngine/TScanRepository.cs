@@ -52,7 +52,8 @@ namespace QTScanLib
         public void ClearResults(string aStatus)
         {
             SQLs.Clear();
-            NoPlan = Prob = Complex = Simple = -1;
+            // no SQL left, so the counts are 0 (the screen keeps the counts it had when sent -1)
+            NoPlan = Prob = Complex = Simple = 0;
             Status = aStatus;
             StatusSubType = "";
             StatusText = "";

@@ -1,4 +1,3 @@
-using System.Linq;
 using Quest.Tuning.Oracle.Scanner;
 using Xunit;
 
@@ -9,22 +8,11 @@ namespace Scanner.Tests
     {
         private readonly ScannerApp App = ScannerApp.Instance;
 
-        private Group Listed(string aName)
-        {
-            Groups vGroups = (Groups)App.Ui(() => App.GroupList.Groups);
-            return vGroups == null ? null : vGroups.FGroupCollection.FirstOrDefault(g => g.GroupName == aName);
-        }
-
-        private void RequestGroups()
-        {
-            App.Ui(() => App.Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanGroups_Request, new Groups()));
-        }
-
         [Fact]
         public void TheGroupsAreListedAtStartUp()
         {
-            App.WaitFor(() => Listed("Start-up group") != null, "the stored group in the group list");
-            Assert.Equal("ConnectionProfile:SCOTT@ORCL", Listed("Start-up group").ConnectionProfile);
+            App.WaitFor(() => App.Listed("Start-up group") != null, "the stored group in the group list");
+            Assert.Equal("ConnectionProfile:SCOTT@ORCL", App.Listed("Start-up group").ConnectionProfile);
         }
 
         [Fact]
@@ -37,14 +25,14 @@ namespace Scanner.Tests
             vGroup.ConnectionProfile = "ConnectionProfile:HR@ORCL";
             object[] vArgs = new object[] { vGroup, null };
             Assert.True((bool)App.Ui(() => App.Call("ucGroupList_OnModifyGroup", vArgs)));
-            RequestGroups();
-            App.WaitFor(() => Listed("Group to change") != null && Listed("Group to change").Description == "new description", "the modified group");
-            Assert.Equal("ConnectionProfile:HR@ORCL", Listed("Group to change").ConnectionProfile);
+            App.RequestGroups();
+            App.WaitFor(() => App.Listed("Group to change") != null && App.Listed("Group to change").Description == "new description", "the modified group");
+            Assert.Equal("ConnectionProfile:HR@ORCL", App.Listed("Group to change").ConnectionProfile);
 
             vArgs = new object[] { vGroup, null };
             Assert.True((bool)App.Ui(() => App.Call("ucGroupList_OnDeleteGroup", vArgs)));
-            RequestGroups();
-            App.WaitFor(() => Listed("Start-up group") != null && Listed("Group to change") == null, "the group list without the deleted group");
+            App.RequestGroups();
+            App.WaitFor(() => App.Listed("Start-up group") != null && App.Listed("Group to change") == null, "the group list without the deleted group");
         }
     }
 }

@@ -141,27 +141,39 @@ namespace Scanner.Tests
             return vGroups == null ? null : vGroups.FGroupCollection.FirstOrDefault(g => g.GroupName == aName);
         }
 
+        /// <summary>A job of the listed group is busy (e.g. its SQL list still loading): the screen refuses a group change then.</summary>
+        public bool AnyJobBusy()
+        {
+            string vColumn = ((DataColumn)Field("colJobProcessing")).ColumnName;
+            return Jobs.Rows.Cast<DataRow>().Any(r => r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached
+                && ((System.Collections.ICollection)r[vColumn].GetType().GetProperty("ListOfElement").GetValue(r[vColumn])).Count > 0);
+        }
+
         /// <summary>Selects the group in the group list, as a click does, and waits for its aJobCount jobs.</summary>
         public Group SelectGroup(string aName, int aJobCount)
         {
-            RequestGroups();
-            WaitFor(() => Listed(aName) != null, "group " + aName + " in the list");
+            WaitFor(() => Listed(aName) != null && !(bool)Field("FIsGettingGroupList") && !AnyJobBusy(), "group " + aName + " in the list");
             Group vGroup = Listed(aName);
-            Ui(() => { GroupList.SelectedGroup = vGroup; });
-            WaitFor(() => GroupList.SelectedGroup == vGroup && Jobs.Rows.Count == aJobCount && !(bool)Field("FIsGettingScanJobList"), "the jobs of " + aName);
-            return vGroup;
+            ListView vList = (ListView)typeof(ucCommonGroupList).GetField("lvGroups", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GroupList);
+            Ui(() => { vList.Items.Cast<ListViewItem>().First(i => ((IGroup)i.Tag).GroupID == vGroup.GroupID).Selected = true; });
+            WaitFor(() => GroupList.SelectedGroup != null && GroupList.SelectedGroup.GroupID == vGroup.GroupID
+                && Jobs.Rows.Count == aJobCount && !(bool)Field("FIsGettingScanJobList"), "the jobs of " + aName);
+            return (Group)Ui(() => GroupList.SelectedGroup);
         }
 
         /// <summary>A new group with the given jobs (made as the wizard makes them), selected in the screen.</summary>
         public Group GroupWithJobs(string aName, params CommonScanJob[] aJobs)
         {
-            Group vGroup = AddGroup(aName);
-            vGroup = SelectGroup(aName, 0);
+            WaitFor(() => GroupList.Groups != null && !(bool)Field("FIsGettingGroupList"), "the group list");
+            Group vAdded = AddGroup(aName);
+            Ui(() => { GroupList.Groups.AddGroup(vAdded); GroupList.RefreshGroupList(); });   // as the group list does with a group it added
+            Group vGroup = SelectGroup(aName, 0);
             CommonScanGroup vAdd = new CommonScanGroup();
             vAdd.GroupID = vGroup.GroupID;
             vAdd.GroupSource = TGroupSource.ScanJobOnDemand;
             vAdd.CommonScanJobs.AddRange(aJobs);
-            Ui(() => Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Insert, vAdd));
+            if (aJobs.Length > 0)
+                Ui(() => Screen.ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Insert, vAdd));
             WaitFor(() => Jobs.Rows.Count == aJobs.Length, "the added jobs");
             return vGroup;
         }

@@ -168,6 +168,17 @@ namespace DevExpress.XtraReports.UI
             FDocument = w.Lines;
         }
 
+        /// <summary>The document's text (created first if needed), as the preview shows it.</summary>
+        public string DocumentText
+        {
+            get
+            {
+                if (FDocument == null)
+                    CreateDocument();
+                return string.Join(Environment.NewLine, FDocument);
+            }
+        }
+
         /// <summary>Shows the document (created first if needed) in a modal read-only preview.</summary>
         public void ShowPreviewDialog()
         {
@@ -184,8 +195,6 @@ namespace DevExpress.XtraReports.UI
 
         private Form CreatePreviewForm()
         {
-            if (FDocument == null)
-                CreateDocument();
             Form f = new Form
             {
                 Text = "Preview - " + (Name ?? GetType().Name),
@@ -203,7 +212,7 @@ namespace DevExpress.XtraReports.UI
                 Dock = DockStyle.Fill,
                 BackColor = SystemColors.Window,
                 Font = new Font(FontFamily.GenericMonospace, 9f),
-                Text = string.Join(Environment.NewLine, FDocument)
+                Text = DocumentText
             };
             f.Controls.Add(box);
             f.Shown += (s, e) => box.Select(0, 0);
