@@ -1,4 +1,3 @@
-using System;
 using DevExpress.XtraGrid.Columns;
 using Quest.Tuning.Common.Business;
 using Xunit;
@@ -15,22 +14,12 @@ namespace Scanner.Tests
         {
             GridColumn vColumn = (GridColumn)App.Field("grdcolObjectName");
             int vWidth = App.Ui(() => vColumn.Width);
-            // The layout folder (LocalApplicationData) follows XDG_DATA_HOME: the test's folder, not the user's.
-            string vDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", App.Folder);
-            try
-            {
-                App.Ui(() => vColumn.Width = vWidth + 40);
-                App.Ui(() => App.Controller.ProcessControllerRequest(WorkflowControllerCommandType.WorkflowController_close_all, null));
-                App.Ui(() => vColumn.Width = vWidth);
-                App.Ui(() => App.Screen.LoadLayout());
-                Assert.Equal(vWidth + 40, App.Ui(() => vColumn.Width));
-            }
-            finally
-            {
-                App.Ui(() => vColumn.Width = vWidth);
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", vDataHome);
-            }
+            App.Ui(() => vColumn.Width = vWidth + 40);
+            App.Ui(() => App.Controller.ProcessControllerRequest(WorkflowControllerCommandType.WorkflowController_close_all, null));
+            App.Ui(() => vColumn.Width = vWidth);
+            App.Ui(() => App.Screen.LoadLayout());
+            Assert.Equal(vWidth + 40, App.Ui(() => vColumn.Width));
+            App.Ui(() => vColumn.Width = vWidth);
         }
     }
 }

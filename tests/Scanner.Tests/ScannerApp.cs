@@ -56,6 +56,8 @@ namespace Scanner.Tests
             Environment.SetEnvironmentVariable("SCANNER_ORACLE_CATALOG", Path.Combine(Folder, "catalog.xml"));
             Environment.SetEnvironmentVariable("SCANNER_LOG_FILE", Path.Combine(Folder, "scanner.log"));
             Environment.SetEnvironmentVariable("SCANNER_NO_DIALOGS", "1");
+            // The layout files go to the user's local data folder, which follows XDG_DATA_HOME under Mono.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
 
             ManualResetEvent vShown = new ManualResetEvent(false);
             Thread vUIThread = FUIThread = new Thread(() =>
