@@ -57,7 +57,7 @@ namespace Quest.Tuning.Common
             while (vPath.StartsWith("./"))
                 vPath = vPath.Substring(2).TrimStart('/');
             if (!Path.IsPathRooted(vPath))
-                vPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vPath);
+                vPath = Path.Combine(Path.GetDirectoryName(typeof(TWinSQLTuningBaseCOMWrapper).Assembly.Location), vPath);
 
             Assembly vAssembly = Assembly.LoadFrom(vPath);
             Type vType = vAssembly.GetType(C_EngineType, true);

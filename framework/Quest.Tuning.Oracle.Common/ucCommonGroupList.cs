@@ -219,8 +219,6 @@ namespace Quest.Tuning.Oracle.Common
             if (FSelectedGroup == null || OnDeleteGroup == null)
                 return;
             IGroup vOld = FSelectedGroup;
-            if (ShowMessage.Warning("Delete the group '" + vOld.GroupName + "'?", MessageBoxButtons.YesNo) != DialogResult.Yes)
-                return;
             object vReturn = null;
             if (!OnDeleteGroup(SelectedGroup_NewInstance, ref vReturn))
                 return;

@@ -47,7 +47,7 @@ namespace Scanner.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "scanner-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "data"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalog.xml"), Path.Combine(Folder, "catalog.xml"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ScannerApp).Assembly.Location), "catalog.xml"), Path.Combine(Folder, "catalog.xml"));
             File.WriteAllText(Path.Combine(Folder, "data", "ScanRepository.xml"),
                 "<ScanRepository><Group ID=\"1\" Name=\"Start-up group\" ConnectionProfile=\"ConnectionProfile:SCOTT@ORCL\" />" +
                 "<InspGroup ID=\"7\" Name=\"Production\"><InspJob ID=\"3\" Name=\"Top SQL\">" +
