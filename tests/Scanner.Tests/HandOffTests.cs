@@ -26,7 +26,7 @@ namespace Scanner.Tests
         public void OptimizeInSQLLabHandsTheEditorTextToSQLLab()
         {
             ScannedFileJob("Lab group", "lab.sql", "HR", 1501);
-            long vFrom = LogLength();
+            long vFrom = App.LogLength();
             App.Ui(() => App.Call("sqlEditor_OnClickOptimizeInSQLabBtn"));
             App.Ui(() => App.Call("sqlEditor_OnClickOptimizeInSQLabBaselineBtn"));
             string vLog = WaitForLog(vFrom, "LocLab received WorkflowController_SQLLabOptimizeSQLs", 2);
@@ -39,7 +39,7 @@ namespace Scanner.Tests
         public void OptimizeInQueueHandsTheEditorTextToTheQueue()
         {
             ScannedFileJob("Queue group", "queue.sql", "HR", 1601);
-            long vFrom = LogLength();
+            long vFrom = App.LogLength();
             App.Ui(() => App.Call("sqlEditor_OnClickOptimizeInOptimizationQueueBtn"));
             string vLog = WaitForLog(vFrom, "LocQueue received WorkfowController_SQLQueueOptimizeSQLs", 1);
             Assert.Contains("ConnectionProfile=ConnectionProfile:SCOTT@ORCL SetSchema=HR", vLog);
@@ -50,7 +50,7 @@ namespace Scanner.Tests
         public void OpenInInspectorHandsTheInspectorIDsOfTheJobAndOfTheSQL()
         {
             ScannedInspectorJob("Inspector group");
-            long vFrom = LogLength();
+            long vFrom = App.LogLength();
             App.Ui(() => App.Call("btnOpenJobInSQLInspector_ItemClick", null, null));
             App.Ui(() => App.Call("sqlEditor_OnClickOpenSQLinSQLInspector"));
             Assert.Contains("LocInspector received WorkflowController_GotoInspectorPostJob: GroupID=7 JobID=3", WaitForLog(vFrom, "GotoInspectorPostJob", 1));
@@ -61,7 +61,7 @@ namespace Scanner.Tests
         public void IndexOptimizerAndImpactAnalysisGetTheJobsStatements()
         {
             ScannedFileJob("Index group", "index.sql", "HR", 1801);
-            long vFrom = LogLength();
+            long vFrom = App.LogLength();
             App.Ui(() => App.Call("btnIndexCurrentAtToolBar_ItemClick", null, null));
             string vLog = WaitForLog(vFrom, "UIA received WorkflowController_SendJobToGI", 1);
             App.WaitFor(() => !Busy("index.sql"), "the end of the send");
@@ -95,7 +95,7 @@ namespace Scanner.Tests
             ShowFirstSql("first.sql");
             DevExpress.XtraGrid.Views.Grid.GridView vJobs = (DevExpress.XtraGrid.Views.Grid.GridView)App.Field("grdViewScanJob");
             App.Ui(() => vJobs.SelectAll());
-            long vFrom = LogLength();
+            long vFrom = App.LogLength();
 
             App.Ui(() => App.Call("btnOpenJobInSQLInspector_ItemClick", null, null));
             Assert.Contains("Too many rows are selected", WaitForLog(vFrom, "Too many rows are selected", 1));
@@ -136,10 +136,6 @@ namespace Scanner.Tests
             ShowFirstSql("Top SQL");
         }
 
-        /// <summary>
-        /// A new group with the job, added and selected as the group list does after its New Group
-        /// dialog, without a group-list reply that could select another group meanwhile.
-        /// </summary>
         /// <summary>Focuses and selects the job's row, as a click does, then its first SQL row.</summary>
         private void ShowFirstSql(string aJob)
         {
@@ -184,23 +180,13 @@ namespace Scanner.Tests
             });
         }
 
-        private long LogLength()
-        {
-            string vLog = App.FilePath("scanner.log");
-            return File.Exists(vLog) ? new FileInfo(vLog).Length : 0;
-        }
-
         /// <summary>The log written since aFrom, once it holds aCount lines containing aText.</summary>
         private string WaitForLog(long aFrom, string aText, int aCount)
         {
             string vText = "";
             App.WaitFor(() =>
             {
-                using (FileStream vStream = new FileStream(App.FilePath("scanner.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
-                {
-                    vStream.Seek(aFrom, SeekOrigin.Begin);
-                    vText = new StreamReader(vStream).ReadToEnd();
-                }
+                vText = App.LogSince(aFrom);
                 return vText.Split('\n').Count(l => l.Contains(aText)) >= aCount;
             }, aText + " in the log");
             return vText;

@@ -15,19 +15,6 @@ namespace Scanner.Tests
     {
         private readonly ScannerApp App = ScannerApp.Instance;
 
-        /// <summary>Edits the focused row's cell through the column editor's EditValueChanging handler, as the grid does; false when the handler cancelled.</summary>
-        private bool Edit(string aHandler, DataRow aRow, string aColumn, object aNewValue)
-        {
-            return App.Ui(() =>
-            {
-                ChangingEventArgs vArgs = new ChangingEventArgs(aRow[aColumn], aNewValue);
-                App.Call(aHandler, null, vArgs);
-                if (!vArgs.Cancel)
-                    aRow[aColumn] = aNewValue;
-                return !vArgs.Cancel;
-            });
-        }
-
         private void FocusJob(string aName)
         {
             GridView vView = (GridView)App.Field("grdViewScanJob");
@@ -42,13 +29,13 @@ namespace Scanner.Tests
             FocusJob("edit.sql");
             DataRow vRow = App.JobRow("edit.sql");
 
-            Assert.True(Edit("repositoryItemMemoExEdit_Comments_EditValueChanging", vRow, "colComments", "nightly batch"));
+            Assert.True(App.EditCell("repositoryItemMemoExEdit_Comments_EditValueChanging", vRow, "colComments", "nightly batch"));
 
             App.Ui(() => App.Call("repositoryItemLookUpEdit_ParsingSchema_QueryPopUp", null, new System.ComponentModel.CancelEventArgs()));
             DataTable vSchemas = App.Ui(() => ((DataSet)App.Field("ScanDataSet")).Tables["tblParsingSchema"]);
             Assert.Equal(new[] { "", "SCOTT", "HR" }, App.Ui(() => vSchemas.Rows.Cast<DataRow>().Select(r => r["SchemaName_Value"].ToString()).ToArray()));
-            Assert.True(Edit("repositoryItemLookUpEdit_ParsingSchema_EditValueChanging", vRow, "colSchema", "HR"));
-            Assert.True(Edit("repositoryItemCheckEdit_EliDupSQL_EditValueChanging", vRow, "colEliDupSql", 1));
+            Assert.True(App.EditCell("repositoryItemLookUpEdit_ParsingSchema_EditValueChanging", vRow, "colSchema", "HR"));
+            Assert.True(App.EditCell("repositoryItemCheckEdit_EliDupSQL_EditValueChanging", vRow, "colEliDupSql", 1));
 
             // what the engine stored comes back when the group's jobs are listed again
             App.SelectGroup("Job edit group", 1);

@@ -14,34 +14,18 @@ namespace Scanner.Tests
     {
         private readonly ScannerApp App = ScannerApp.Instance;
 
-        private string LogSince(long aOffset)
-        {
-            using (FileStream vStream = new FileStream(App.FilePath("scanner.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                vStream.Seek(aOffset, SeekOrigin.Begin);
-                return new StreamReader(vStream).ReadToEnd();
-            }
-        }
-
         /// <summary>
         /// Edits the scanned job's cell through the handler (as the grid does) and returns what it
         /// logged; asserts the edit went through and the job's SQL was dropped.
         /// </summary>
         private string EditDropsSql(string aHandler, string aColumn, object aNewValue)
         {
-            long vFrom = new FileInfo(App.FilePath("scanner.log")).Length;
+            long vFrom = App.LogLength();
             DataRow vRow = App.JobRow("warn.sql");
-            Assert.True(App.Ui(() =>
-            {
-                ChangingEventArgs vArgs = new ChangingEventArgs(vRow[aColumn], aNewValue);
-                App.Call(aHandler, null, vArgs);
-                if (!vArgs.Cancel)
-                    vRow[aColumn] = aNewValue;
-                return !vArgs.Cancel;
-            }));
+            Assert.True(App.EditCell(aHandler, vRow, aColumn, aNewValue));
             App.WaitFor(() => App.Sqls.Rows.Count == 0, "the SQL list emptied");
             Assert.Equal("0|0|0|0", App.Ui(() => vRow["colProblem_sql"] + "|" + vRow["colComplex_sql"] + "|" + vRow["colSimple_sql"] + "|" + vRow["colInvalid_sql"]));
-            return LogSince(vFrom);
+            return App.LogSince(vFrom);
         }
 
         [Fact]

@@ -52,42 +52,25 @@ namespace Scanner.Tests
             });
         }
 
-        private string LogFile { get { return App.FilePath("scanner.log"); } }
-        private long LogLength { get { return new FileInfo(LogFile).Length; } }
-
-        private string LogSince(long aOffset)
-        {
-            using (FileStream vStream = new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                vStream.Seek(aOffset, SeekOrigin.Begin);
-                return new StreamReader(vStream).ReadToEnd();
-            }
-        }
-
-        private object Private(object aObject, string aField)
-        {
-            return aObject.GetType().GetField(aField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObject);
-        }
-
         /// <summary>
         /// Clicks the report button (on the UI thread, without waiting for its modal dialog), presses OK in the
         /// options dialog and returns the text of the report the preview was given.
         /// </summary>
         private string RunReport(string aButtonHandler, string aReportName)
         {
-            long vStart = LogLength;
+            long vStart = App.LogLength();
             App.Main.BeginInvoke((Action)(() => App.Call(aButtonHandler, null, null)));
             Form vOptions = null;
             App.WaitFor(() => (vOptions = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name.Contains("Option"))) != null, "the report options dialog");
             App.Ui(() =>
             {
-                Button vOk = (Button)Private(vOptions, "btnOk");
+                Button vOk = ScannerApp.Private<Button>(vOptions, "btnOk");
                 Assert.True(vOk.Enabled);
                 vOk.PerformClick();
             });
             string vMarker = "Report preview '" + aReportName + "':";
-            App.WaitFor(() => LogSince(vStart).Contains(vMarker), "the preview of " + aReportName);
-            string vText = LogSince(vStart);
+            App.WaitFor(() => App.LogSince(vStart).Contains(vMarker), "the preview of " + aReportName);
+            string vText = App.LogSince(vStart);
             vText = vText.Substring(vText.IndexOf(vMarker) + vMarker.Length);
             Match vNextLine = Regex.Match(vText, @"^\d{4}-\d\d-\d\d \d\d:", RegexOptions.Multiline);
             return vNextLine.Success ? vText.Substring(0, vNextLine.Index) : vText;
@@ -147,14 +130,14 @@ namespace Scanner.Tests
             ScannedGroup("Refused report group");
 
             // Two jobs selected: the job report warns and stops; one job without SQL: an error.
-            long vStart = LogLength;
+            long vStart = App.LogLength();
             SelectJobs(0, 1);
             App.Ui(() => App.Call("btnScannedSQLReport_ItemClick", null, null));
-            Assert.Contains("Too many rows are selected", LogSince(vStart));
+            Assert.Contains("Too many rows are selected", App.LogSince(vStart));
             SelectJobs(1);
             App.Ui(() => App.Call("btnScannedSQLReport_ItemClick", null, null));
-            Assert.Contains("No scanned SQL statements found", LogSince(vStart));
-            Assert.DoesNotContain("Report preview", LogSince(vStart));
+            Assert.Contains("No scanned SQL statements found", App.LogSince(vStart));
+            Assert.DoesNotContain("Report preview", App.LogSince(vStart));
 
             // A job the engine could not read (IOError) counts as an error, as its grid image shows.
             App.Ui(() => App.JobRow("HIGH_EARNERS")["colStatus"] = (short)TScanJobStatus.IOError);
@@ -166,9 +149,9 @@ namespace Scanner.Tests
                 foreach (Form vForm in new Form[] { new frmScannedSQLReportOptions(TCommonScanJobType.FILE), new frmSQLReportOption(TCommonScanJobType.FILE), new frmScannedGroupReportOption() })
                     using (vForm)
                     {
-                        foreach (CheckEdit vCheck in ((Control)Private(vForm, "baseTableLayoutPanel2")).Controls.OfType<CheckEdit>())
+                        foreach (CheckEdit vCheck in ScannerApp.Private<Control>(vForm, "baseTableLayoutPanel2").Controls.OfType<CheckEdit>())
                             vCheck.Checked = false;
-                        Assert.False(((Button)Private(vForm, "btnOk")).Enabled, vForm.Name);
+                        Assert.False(ScannerApp.Private<Button>(vForm, "btnOk").Enabled, vForm.Name);
                     }
             });
 
@@ -176,9 +159,9 @@ namespace Scanner.Tests
             Group vEmpty = App.AddGroup("Empty report group");
             App.Ui(() => { App.GroupList.Groups.AddGroup(vEmpty); App.GroupList.RefreshGroupList(); });
             App.SelectGroup("Empty report group", 0);
-            vStart = LogLength;
+            vStart = App.LogLength();
             App.Ui(() => App.Call("btnSummaryReport_ItemClick", null, null));
-            Assert.Contains("No job found in this job scan group", LogSince(vStart));
+            Assert.Contains("No job found in this job scan group", App.LogSince(vStart));
         }
     }
 }

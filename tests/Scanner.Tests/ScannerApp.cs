@@ -117,6 +117,50 @@ namespace Scanner.Tests
             return typeof(ScannerUI).GetMethod(aMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(Screen, aArgs);
         }
 
+        /// <summary>A private field of any object, searched up its base classes.</summary>
+        public static T Private<T>(object aObject, string aName)
+        {
+            for (Type t = aObject.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(aName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null)
+                    return (T)f.GetValue(aObject);
+            }
+            throw new MissingFieldException(aName);
+        }
+
+        public long LogLength()
+        {
+            string vLog = FilePath("scanner.log");
+            return File.Exists(vLog) ? new FileInfo(vLog).Length : 0;
+        }
+
+        /// <summary>What the program logged since aOffset (a LogLength taken earlier).</summary>
+        public string LogSince(long aOffset)
+        {
+            using (FileStream vStream = new FileStream(FilePath("scanner.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+            {
+                vStream.Seek(aOffset, SeekOrigin.Begin);
+                return new StreamReader(vStream).ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// Edits a grid cell through its editor's EditValueChanging handler, as the grid does (aSender is the
+        /// editor); the row takes the value unless the handler cancelled. False when it cancelled.
+        /// </summary>
+        public bool EditCell(string aHandler, DataRow aRow, string aColumn, object aNewValue, object aSender = null)
+        {
+            return Ui(() =>
+            {
+                DevExpress.XtraEditors.Controls.ChangingEventArgs vArgs = new DevExpress.XtraEditors.Controls.ChangingEventArgs(aRow[aColumn], aNewValue);
+                Call(aHandler, aSender, vArgs);
+                if (!vArgs.Cancel)
+                    aRow[aColumn] = aNewValue;
+                return !vArgs.Cancel;
+            });
+        }
+
         public DataTable Jobs { get { return (DataTable)Field("tblScanJob"); } }
         public DataTable Sqls { get { return (DataTable)Field("tblSqls"); } }
         public ucCommonGroupList GroupList { get { return (ucCommonGroupList)Field("ucGroupList"); } }

@@ -17,15 +17,8 @@ namespace Scanner.Tests
         /// <summary>Edits the focused SQL row's cell as the grid's editor does (the editor is the sender); false when the handler cancelled.</summary>
         private bool Edit(string aHandler, string aColumn, string aNewValue)
         {
-            return App.Ui(() =>
-            {
-                DataRow vRow = App.Sqls.Rows.Cast<DataRow>().First(r => (int)r["colSQLID"] == 0);
-                ChangingEventArgs vArgs = new ChangingEventArgs(vRow[aColumn], aNewValue);
-                App.Call(aHandler, new TextEdit { Text = aNewValue }, vArgs);
-                if (!vArgs.Cancel)
-                    vRow[aColumn] = aNewValue;
-                return !vArgs.Cancel;
-            });
+            DataRow vRow = App.Ui(() => App.Sqls.Rows.Cast<DataRow>().First(r => (int)r["colSQLID"] == 0));
+            return App.EditCell(aHandler, vRow, aColumn, aNewValue, new TextEdit { Text = aNewValue });
         }
 
         private string[] Listed(string aGroup, string aFile)

@@ -13,18 +13,6 @@ namespace Scanner.Tests
     {
         private readonly ScannerApp App = ScannerApp.Instance;
 
-        /// <summary>A private field of an object (searched up its base classes).</summary>
-        private static T Get<T>(object aObject, string aName)
-        {
-            for (Type t = aObject.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(aName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null)
-                    return (T)f.GetValue(aObject);
-            }
-            throw new MissingFieldException(aName);
-        }
-
         private TDelegate ScreenMethod<TDelegate>(string aName)
         {
             MethodInfo m = typeof(ScannerUI).GetMethod(aName, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -46,13 +34,13 @@ namespace Scanner.Tests
 
         private static UserControl Page(frmAddJobWizard aWizard, string aField)
         {
-            return Get<UserControl>(aWizard, aField);
+            return ScannerApp.Private<UserControl>(aWizard, aField);
         }
 
         /// <summary>Shows the page the way a click on its menu entry does.</summary>
         private static void ShowPage(frmAddJobWizard aWizard, UserControl aPage)
         {
-            ListBox vMenu = Get<ListBox>(aWizard, "lstMenu");
+            ListBox vMenu = ScannerApp.Private<ListBox>(aWizard, "lstMenu");
             for (int i = 0; i < vMenu.Items.Count && !aPage.Visible; i++)
                 vMenu.SelectedIndex = i;
         }
@@ -64,7 +52,7 @@ namespace Scanner.Tests
 
         private static void Finish(frmAddJobWizard aWizard)
         {
-            Get<Quest.Tuning.Common.ucWizardCommonBtnControl>(aWizard, "ucWizardCommonBtnControl1").btnFinish.PerformClick();
+            ScannerApp.Private<Quest.Tuning.Common.ucWizardCommonBtnControl>(aWizard, "ucWizardCommonBtnControl1").btnFinish.PerformClick();
         }
 
         [Fact]
@@ -77,16 +65,16 @@ namespace Scanner.Tests
             {
                 UserControl vSource = Page(vWizard, "AddJobWizardSourceCodeCtrl");
                 ShowPage(vWizard, vSource);
-                Get<TextBox>(vSource, "txtPath").Text = vFile;
-                Get<Button>(vSource, "btnAdd").PerformClick();
+                ScannerApp.Private<TextBox>(vSource, "txtPath").Text = vFile;
+                ScannerApp.Private<Button>(vSource, "btnAdd").PerformClick();
 
                 UserControl vObjects = Page(vWizard, "AddJobWizardDatabaseObjectsCtrl");
                 ShowPage(vWizard, vObjects);
-                Check(Get<ListView>(vObjects, "lvObjects"), "RAISE_SALARY");
+                Check(ScannerApp.Private<ListView>(vObjects, "lvObjects"), "RAISE_SALARY");
 
                 UserControl vInspector = Page(vWizard, "AddJobWizardSQLInspectorCtrl");
                 ShowPage(vWizard, vInspector);
-                Check(Get<ListView>(vInspector, "lvJobs"), "Top SQL");
+                Check(ScannerApp.Private<ListView>(vInspector, "lvJobs"), "Top SQL");
 
                 Finish(vWizard);
             });
@@ -123,7 +111,7 @@ namespace Scanner.Tests
             {
                 UserControl vInspector = Page(vBad, "AddJobWizardSQLInspectorCtrl");
                 ShowPage(vBad, vInspector);
-                Check(Get<ListView>(vInspector, "lvJobs"), "Top SQL");
+                Check(ScannerApp.Private<ListView>(vInspector, "lvJobs"), "Top SQL");
                 Finish(vBad);
             });
             Assert.True(App.Ui(() => vBad.Visible));
