@@ -578,7 +578,7 @@ namespace Quest.Tuning.Oracle.Scanner
             }
 
             // SQLID counts from 0 and the heading counts from 1, so SQLID 0 prints as 1.
-            lblSQLNameValue.Text = string.Format(rcScannerUI_TempForReport.lblSQLNameValue, ((SQLInfo.SQLID+1)).ToString());
+            lblSQLNameValue.Text = string.Format(rcScannerUI_TempForReport.SqlName, ((SQLInfo.SQLID+1)).ToString());
         }
 
         private void lblConvertedSQLText_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
@@ -768,7 +768,7 @@ namespace Quest.Tuning.Oracle.Scanner
             // A line or column of -1 means no position, and the label is then empty.
             if (SQLInfo.SQLPos.Line != -1 && SQLInfo.SQLPos.Column != -1)
             {
-                strSQLPos = strSQLPos + string.Format(rcScannerUI_TempForReport.lblSQLPosition, SQLInfo.SQLPos.Line, SQLInfo.SQLPos.Column);
+                strSQLPos = strSQLPos + string.Format(rcScannerUI_TempForReport.SQLIsLocatedAtLine0Column1, SQLInfo.SQLPos.Line, SQLInfo.SQLPos.Column);
             }
 
             lblSQLPosValue.Text = strSQLPos;

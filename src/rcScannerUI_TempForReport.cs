@@ -14,8 +14,6 @@ namespace Quest.Tuning.Oracle.Scanner {
 
         public static string TElimatedDuplicate_True { get { return Text("TElimatedDuplicate_True"); } }
         public static string TElimatedDuplicate_False { get { return Text("TElimatedDuplicate_False"); } }
-        public static string lblSQLNameValue { get { return Text("lblSQLNameValue"); } }
-        public static string lblSQLPosition { get { return Text("lblSQLPosition"); } }
         public static string SqlName { get { return Text("SqlName"); } }
         public static string SQLIsLocatedAtLine0Column1 { get { return Text("SQLIsLocatedAtLine0Column1"); } }
     }

@@ -78,7 +78,7 @@ namespace Quest.Tuning.Oracle.Common
 
         public TOracleCommon.Layouts CurrentModule { get; set; }
 
-        /// <summary>One FILE job per listed file: PathORSchema = folder, Name = file name, JobSize = bytes.</summary>
+        /// <summary>One FILE job per listed file: PathORSchema = folder, Name = file name, JobSize = kilobytes, rounded up.</summary>
         public CommonScanGroup AddGroupJob_SourceCodeFile
         {
             get
@@ -92,7 +92,7 @@ namespace Quest.Tuning.Oracle.Common
                     vJob.JobSubType = FTypes[Array.IndexOf(FTypeNames, vItem.SubItems[2].Text)];
                     vJob.PathORSchema = Path.GetDirectoryName(vFile);
                     vJob.Name = Path.GetFileName(vFile);
-                    vJob.JobSize = (int)Math.Min(int.MaxValue, new FileInfo(vFile).Length);
+                    vJob.JobSize = (int)Math.Min(int.MaxValue, (new FileInfo(vFile).Length + 1023) / 1024);
                     vGroup.CommonScanJobs.Add(vJob);
                 }
                 return vGroup;

@@ -319,7 +319,13 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (columnsDirty) BuildColumns();
                     dgv.MultiSelect = optionsSelection.MultiSelect;
                     int target = dgv.ColumnCount > 0 ? count : 0;
-                    if (dgv.RowCount != target) { HideEditor(); dgv.RowCount = target; }
+                    if (dgv.RowCount != target)
+                    {
+                        HideEditor();
+                        // Clearing first: shrinking RowCount removes the rows one by one, which is slow on a long list.
+                        if (target < dgv.RowCount) dgv.Rows.Clear();
+                        dgv.RowCount = target;
+                    }
                     if (target > 0 && now >= 0)
                     {
                         int col = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : FirstDisplayedColumn(dgv);

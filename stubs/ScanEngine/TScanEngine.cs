@@ -370,9 +370,9 @@ namespace QTScanLib
                 };
                 string vSource = JobKind(j.JobType) == "DB_OBJECT" ? OracleCatalog.ObjectSource(g.ConnectionProfile, j.SchemaOrPath, j.Name) : null;
                 if (j.Size < 0 && JobKind(j.JobType) == "FILE" && File.Exists(Path.Combine(j.SchemaOrPath, j.Name)))
-                    j.Size = (int)Math.Min(int.MaxValue, new FileInfo(Path.Combine(j.SchemaOrPath, j.Name)).Length);
+                    j.Size = KBytes(new FileInfo(Path.Combine(j.SchemaOrPath, j.Name)).Length);
                 if (j.Size < 0 && vSource != null)
-                    j.Size = Encoding.UTF8.GetByteCount(vSource);
+                    j.Size = KBytes(Encoding.UTF8.GetByteCount(vSource));
                 g.Jobs.Add(j);
                 vAdded.Add(j);
             }
@@ -576,7 +576,7 @@ namespace QTScanLib
                     else
                     {
                         byte[] vBytes = File.ReadAllBytes(vPath);
-                        j.Size = vBytes.Length;
+                        j.Size = KBytes(vBytes.Length);
                         string vSub = SubKind(j.SubType);
                         if (vSub == "BINARY")
                         {
@@ -600,7 +600,7 @@ namespace QTScanLib
                     }
                     else
                     {
-                        j.Size = Encoding.UTF8.GetByteCount(vSource);
+                        j.Size = KBytes(Encoding.UTF8.GetByteCount(vSource));
                         vFound = TSqlAnalyzer.FindStatements(vSource);
                     }
                 }
@@ -615,10 +615,9 @@ namespace QTScanLib
                     }
                     else
                     {
-                        j.Size = 0;
+                        j.Size = KBytes(ij.SQLs.Sum(x => (long)Encoding.UTF8.GetByteCount(x.Value)));
                         foreach (KeyValuePair<string, string> vSql in ij.SQLs)
                         {
-                            j.Size += Encoding.UTF8.GetByteCount(vSql.Value);
                             foreach (TFoundStatement s in TSqlAnalyzer.FindStatements(vSql.Value))
                             {
                                 s.Line = -1;
@@ -731,6 +730,12 @@ namespace QTScanLib
         #endregion
 
         #region Request reading
+
+        /// <summary>A job's size as the module reads it: kilobytes, rounded up.</summary>
+        private static int KBytes(long aBytes)
+        {
+            return (int)Math.Min(int.MaxValue, (aBytes + 1023) / 1024);
+        }
 
         private static string Attr(XElement e, string aName)
         {

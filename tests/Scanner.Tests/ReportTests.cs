@@ -79,11 +79,13 @@ namespace Scanner.Tests
         [Fact]
         public void TheJobReportShowsAllTheJobsSQLWithItsCounts()
         {
-            ScannedGroup("Job report group");
+            Group vGroup = ScannedGroup("Job report group");
             string vReport = RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report");
 
             Assert.Contains("Job Name: | ", vReport);
             Assert.Contains("Job report group.sql", vReport);
+            Assert.Contains("Size: | 1K bytes", vReport);
+            Assert.Contains("SQL 3", vReport);
             Assert.Contains("SELECT name FROM customers WHERE id = 2", vReport);
             Assert.Contains("SELECT o.id, c.name FROM orders o JOIN customers c ON c.id = o.customer_id WHERE o.id = 1", vReport);
             Assert.Contains("DELETE FROM orders", vReport);
@@ -91,6 +93,13 @@ namespace Scanner.Tests
             Assert.Contains("Complex | 1", vReport);
             Assert.Contains("Simple | 1", vReport);
             Assert.Contains("Total | 3", vReport);
+
+            // An object's SQL is reported with its line and column.
+            App.Scan(vGroup, "HIGH_EARNERS");
+            SelectJobs(1);
+            App.WaitFor(() => App.Sqls.Rows.Count == 1, "the SQL list of the object job");
+            vReport = RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report");
+            Assert.Contains("The SQL is located at line 4, column 3.", vReport);
         }
 
         [Fact]
