@@ -90,6 +90,12 @@ namespace Quest.Tuning.Oracle.Common
         public string ParsingSchema { get { return FParsingSchema; } set { FParsingSchema = value; } }
         public string PathORSchema { get { return FSchemaOrPath; } set { FSchemaOrPath = value; } }
         public int JobSize { get { return FJobSize; } set { FJobSize = value; } }
+
+        /// <summary>JobSize's unit, which the module's reports print as kilobytes: a byte count in kilobytes, rounded up.</summary>
+        public static int SizeInKB(long aBytes)
+        {
+            return (int)Math.Min(int.MaxValue, (aBytes + 1023) / 1024);
+        }
         public string TelsanixPARepo_ConnectionProfileForPA { get { return FTelsanixPARepo_ConnectionProfileForPA; } }
 
         /// <summary>

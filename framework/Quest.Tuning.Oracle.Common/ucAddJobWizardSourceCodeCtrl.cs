@@ -92,7 +92,7 @@ namespace Quest.Tuning.Oracle.Common
                     vJob.JobSubType = FTypes[Array.IndexOf(FTypeNames, vItem.SubItems[2].Text)];
                     vJob.PathORSchema = Path.GetDirectoryName(vFile);
                     vJob.Name = Path.GetFileName(vFile);
-                    vJob.JobSize = (int)Math.Min(int.MaxValue, (new FileInfo(vFile).Length + 1023) / 1024);
+                    vJob.JobSize = CommonScanJob.SizeInKB(new FileInfo(vFile).Length);
                     vGroup.CommonScanJobs.Add(vJob);
                 }
                 return vGroup;

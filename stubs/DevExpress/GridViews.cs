@@ -359,7 +359,7 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (GridColumn c in columns) if (c.Visible) visible.Add(c);
             visible.Sort((a, b) => a.VisibleIndex != b.VisibleIndex ? a.VisibleIndex.CompareTo(b.VisibleIndex) : a.AbsoluteIndex.CompareTo(b.AbsoluteIndex));
             HideEditor();
-            dgv.RowCount = 0;
+            dgv.Rows.Clear();
             dgv.Columns.Clear();
             foreach (GridColumn c in visible)
             {

@@ -11,6 +11,7 @@ using System.Xml.Linq;
 using OracleStandIn;
 using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business;
+using Quest.Tuning.Oracle.Common;
 
 namespace QTScanLib
 {
@@ -370,9 +371,9 @@ namespace QTScanLib
                 };
                 string vSource = JobKind(j.JobType) == "DB_OBJECT" ? OracleCatalog.ObjectSource(g.ConnectionProfile, j.SchemaOrPath, j.Name) : null;
                 if (j.Size < 0 && JobKind(j.JobType) == "FILE" && File.Exists(Path.Combine(j.SchemaOrPath, j.Name)))
-                    j.Size = KBytes(new FileInfo(Path.Combine(j.SchemaOrPath, j.Name)).Length);
+                    j.Size = CommonScanJob.SizeInKB(new FileInfo(Path.Combine(j.SchemaOrPath, j.Name)).Length);
                 if (j.Size < 0 && vSource != null)
-                    j.Size = KBytes(Encoding.UTF8.GetByteCount(vSource));
+                    j.Size = CommonScanJob.SizeInKB(Encoding.UTF8.GetByteCount(vSource));
                 g.Jobs.Add(j);
                 vAdded.Add(j);
             }
@@ -576,7 +577,7 @@ namespace QTScanLib
                     else
                     {
                         byte[] vBytes = File.ReadAllBytes(vPath);
-                        j.Size = KBytes(vBytes.Length);
+                        j.Size = CommonScanJob.SizeInKB(vBytes.Length);
                         string vSub = SubKind(j.SubType);
                         if (vSub == "BINARY")
                         {
@@ -600,7 +601,7 @@ namespace QTScanLib
                     }
                     else
                     {
-                        j.Size = KBytes(Encoding.UTF8.GetByteCount(vSource));
+                        j.Size = CommonScanJob.SizeInKB(Encoding.UTF8.GetByteCount(vSource));
                         vFound = TSqlAnalyzer.FindStatements(vSource);
                     }
                 }
@@ -615,7 +616,7 @@ namespace QTScanLib
                     }
                     else
                     {
-                        j.Size = KBytes(ij.SQLs.Sum(x => (long)Encoding.UTF8.GetByteCount(x.Value)));
+                        j.Size = CommonScanJob.SizeInKB(ij.SQLs.Sum(x => (long)Encoding.UTF8.GetByteCount(x.Value)));
                         foreach (KeyValuePair<string, string> vSql in ij.SQLs)
                         {
                             foreach (TFoundStatement s in TSqlAnalyzer.FindStatements(vSql.Value))
@@ -730,12 +731,6 @@ namespace QTScanLib
         #endregion
 
         #region Request reading
-
-        /// <summary>A job's size as the module reads it: kilobytes, rounded up.</summary>
-        private static int KBytes(long aBytes)
-        {
-            return (int)Math.Min(int.MaxValue, (aBytes + 1023) / 1024);
-        }
 
         private static string Attr(XElement e, string aName)
         {
