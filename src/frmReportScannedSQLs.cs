@@ -157,7 +157,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     tbcSchemaValue.Text = rsOracleCommon_TempForReport.DefaultSchema;
                 }
                 // None leaves the job name blank. File formats owner and name through
-                // FileSeparater, AWR joins them with a dot, and the other types show the name
+                // FileSeparater, Schema joins them with a dot, and the other types show the name
                 // alone.
                 switch (JobType)
                 {
@@ -166,7 +166,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     case TCommonScanJobType.File:
                         tbcJobNameValue.Text = string.Format(rcScannerCommon.FileSeparater, (string)FDrJob["colObjectOwner"], (string)FDrJob["colObjectName"]);
                         break;
-                    case TCommonScanJobType.AWR:
+                    case TCommonScanJobType.Schema:
                         tbcJobNameValue.Text = (string)FDrJob["colObjectOwner"] + "." + (string)FDrJob["colObjectName"];
                         break;
                     case TCommonScanJobType.Repository:

@@ -2,7 +2,9 @@ namespace Quest.Tuning.Oracle.Common
 {
     /// <summary>
     /// Kind of a scan job. FILE, DB_OBJECT and PUSHED_SQL are the three kinds the scanner
-    /// creates; the other names share their values or are distinct kinds that no job gets.
+    /// creates; the screen's switches read them as AWR, SQLTrace and SQL (the job grid's
+    /// icons), Schema (the object job in the reports) and Cursor (the SQL report's Inspector
+    /// job). The other names are distinct kinds that no job gets.
     /// </summary>
     public enum TCommonScanJobType
     {
@@ -10,33 +12,33 @@ namespace Quest.Tuning.Oracle.Common
         // source file job
         FILE = 1,
         File = FILE,
-        SQLFile = FILE,
+        AWR = FILE,
         AddScanSource = FILE,
         // database object job
         DB_OBJECT = 2,
         Schema = DB_OBJECT,
+        SQLTrace = DB_OBJECT,
         AddScanDBObject = DB_OBJECT,
         // Inspector job
         PUSHED_SQL = 3,
         SQLTuningSet = PUSHED_SQL,
-        SQLSet = PUSHED_SQL,
+        SQL = PUSHED_SQL,
+        Cursor = PUSHED_SQL,
         AddScanSGA = PUSHED_SQL,
         None = 10,
         Empty = 11,
         Unspecified = 12,
-        AWR = 13,
+        SQLFile = 13,
         ASH = 14,
         ActiveSession = 15,
         AddFPIO = 16,
         AddScanSGA1 = 17,
         BaselineID = 18,
-        Cursor = 19,
+        SQLSet = 19,
         ProfileAnalysisJob = 20,
         Repository = 21,
-        SQL = 22,
         SQLText_ProfileConnection = 23,
         SQLText_SchemaConnection = 24,
-        SQLTrace = 25,
         SQLTune = 26,
         SchemaPlus = 27,
         Security_Scan = 28,

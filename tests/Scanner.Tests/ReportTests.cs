@@ -99,6 +99,7 @@ namespace Scanner.Tests
             SelectJobs(1);
             App.WaitFor(() => App.Sqls.Rows.Count == 1, "the SQL list of the object job");
             vReport = RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report");
+            Assert.Contains("Job Name: | SCOTT.HIGH_EARNERS", vReport);
             Assert.Contains("The SQL is located at line 4, column 3.", vReport);
         }
 
@@ -115,7 +116,7 @@ namespace Scanner.Tests
             });
             string vReport = RunReport("btnSQLReport_ItemClick", "Scanned SQL Report");
 
-            Assert.Contains("Job Name: | SQL report group.sql", vReport);
+            Assert.Contains("Job Name: | " + Path.GetDirectoryName(App.FilePath("SQL report group.sql")) + ", SQL report group.sql", vReport);
             Assert.DoesNotContain("SELECT name FROM customers WHERE id = 2", vReport);
             Assert.Contains("SELECT o.id, c.name FROM orders o JOIN customers c ON c.id = o.customer_id WHERE o.id = 1", vReport);
             Assert.Contains("DELETE FROM orders", vReport);
