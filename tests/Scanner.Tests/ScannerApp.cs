@@ -201,9 +201,18 @@ namespace Scanner.Tests
             WaitFor(() => Listed(aName) != null && !(bool)Field("FIsGettingGroupList") && !AnyJobBusy(), "group " + aName + " in the list");
             Group vGroup = Listed(aName);
             ListView vList = (ListView)typeof(ucCommonGroupList).GetField("lvGroups", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GroupList);
-            Ui(() => { vList.Items.Cast<ListViewItem>().First(i => ((IGroup)i.Tag).GroupID == vGroup.GroupID).Selected = true; });
-            WaitFor(() => GroupList.SelectedGroup != null && GroupList.SelectedGroup.GroupID == vGroup.GroupID
-                && Jobs.Rows.Count == aJobCount && !(bool)Field("FIsGettingScanJobList"), "the jobs of " + aName);
+            WaitFor(() =>
+            {
+                if (GroupList.SelectedGroup == null || GroupList.SelectedGroup.GroupID != vGroup.GroupID)
+                {
+                    // The screen refuses the change while a job is busy (a scanned job's SQL list may start loading
+                    // after the wait above), and keeps the old group: click again once it is idle.
+                    if (!AnyJobBusy())
+                        vList.Items.Cast<ListViewItem>().First(i => ((IGroup)i.Tag).GroupID == vGroup.GroupID).Selected = true;
+                    return false;
+                }
+                return Jobs.Rows.Count == aJobCount && !(bool)Field("FIsGettingScanJobList");
+            }, "the jobs of " + aName);
             return (Group)Ui(() => GroupList.SelectedGroup);
         }
 
