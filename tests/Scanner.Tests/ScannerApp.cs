@@ -198,15 +198,15 @@ namespace Scanner.Tests
         /// <summary>Selects the group in the group list, as a click does, and waits for its aJobCount jobs.</summary>
         public Group SelectGroup(string aName, int aJobCount)
         {
-            WaitFor(() => Listed(aName) != null && !(bool)Field("FIsGettingGroupList") && !AnyJobBusy(), "group " + aName + " in the list");
+            WaitFor(() => Listed(aName) != null && !(bool)Field("FIsGettingGroupList"), "group " + aName + " in the list");
             Group vGroup = Listed(aName);
             ListView vList = (ListView)typeof(ucCommonGroupList).GetField("lvGroups", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GroupList);
             WaitFor(() =>
             {
                 if (GroupList.SelectedGroup == null || GroupList.SelectedGroup.GroupID != vGroup.GroupID)
                 {
-                    // The screen refuses the change while a job is busy (a scanned job's SQL list may start loading
-                    // after the wait above), and keeps the old group: click again once it is idle.
+                    // The screen refuses the change while a job is busy (a scanned job's SQL list starts loading just
+                    // after the scan ends), and keeps the old group: click once it is idle, and again if refused.
                     if (!AnyJobBusy())
                         vList.Items.Cast<ListViewItem>().First(i => ((IGroup)i.Tag).GroupID == vGroup.GroupID).Selected = true;
                     return false;
