@@ -249,8 +249,8 @@ namespace Quest.Tuning.Oracle.Scanner
                             TJobProcessing.Aborting
                             ));
 
-                        // remove aborting progress
-                        grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_RemoveAllJobProgress_JobID),
+                        // add aborting progress
+                        grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_AddJobProgress_JobID),
                             vScanJob.JobID,
                             new TListOfJobProcessing(TJobProcessing.Aborting));
                     }
@@ -873,6 +873,10 @@ namespace Quest.Tuning.Oracle.Scanner
 
             FIsGettingScanJobList = false;
 
+            // Check if the user closed during the sending back
+            if (!this.IsHandleCreated)
+                return null;
+
             // With rows present, the first job is focused, which brings up its details. An empty
             // table instead gets the blank SQL information page, so it does not keep showing the
             // last job.
@@ -921,7 +925,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
             // A failed retrieval ends the loading state in the same way as a completed one, so the
             // controls do not stay locked.
-            FIsGettingScanJobList = false;
+            FIsGettingGroupList = false;
 
             if (tblScanJob.Rows.Count != 0)
             {

@@ -283,7 +283,8 @@ namespace Quest.Tuning.Oracle.Scanner
                     //////////////////////////////////////////
                 }
             }
-            this.Invoke(new delegate_GeneralProc(this.UpdateActions));
+            if (this.IsHandleCreated)
+                this.Invoke(new delegate_GeneralProc(this.UpdateActions));
             return null;
         }
 

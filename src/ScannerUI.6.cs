@@ -617,8 +617,8 @@ namespace Quest.Tuning.Oracle.Scanner
                     vResult = Return_ScanJobCompleteAdd();
                     break;
                 case TScannerControllerActions.Report_Job_Complete:
-                    // This Invoke runs without a handle check, unlike the refresh after it.
-                    this.Invoke(new delegate_GenerateScannedSQLReport(GenerateJobReport), bObject);
+                    if (this.IsHandleCreated)
+                        this.Invoke(new delegate_GenerateScannedSQLReport(GenerateJobReport), bObject);
                     if (this.IsHandleCreated)
                         this.Invoke(new delegate_GeneralProc(UpdateActions));
                     break;
@@ -627,7 +627,8 @@ namespace Quest.Tuning.Oracle.Scanner
                         this.Invoke(new delegate_GeneralProc(UpdateActions));
                     break;
                 case TScannerControllerActions.Report_SQL_Complete:
-                    this.Invoke(new delegate_GenerateScannedSQLReport(GenerateSQLReport), bObject);
+                    if (this.IsHandleCreated)
+                        this.Invoke(new delegate_GenerateScannedSQLReport(GenerateSQLReport), bObject);
                     if (this.IsHandleCreated)
                         this.Invoke(new delegate_GeneralProc(UpdateActions));
                     break;

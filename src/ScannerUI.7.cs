@@ -388,6 +388,7 @@ namespace Quest.Tuning.Oracle.Scanner
 					sft.LineAlignment = StringAlignment.Center;
 					e.Appearance.DrawString(e.Cache, strvalue, r, sft);
 				}
+				e.Handled = true;
 			}
 			else if ((e.Column == grdcolHasConversion) && (e.CellValue != null))
 			{
@@ -818,6 +819,10 @@ namespace Quest.Tuning.Oracle.Scanner
 							grdViewScanJob.ClearSelection();	//	When no job running, the grid is masking whichever row with is selected.  We should clear it and make user feel like blank is blank.
 
 						FIsAddingJob = true;
+						// Counted when the add begins; the counter goes down again when the insert
+						// completes, fails or is cancelled, and change-group checks treat any value
+						// above zero as busy.
+						FAddJobCounter += 1;
 						UpdateActions();
 
 						myAddJobWizard.Focus();
@@ -842,11 +847,6 @@ namespace Quest.Tuning.Oracle.Scanner
 									ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob = commonScanJobs;
 									ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_Add_Job_Type();
 								}
-
-								// Counted only after the insert dispatch succeeds. The counter
-								// goes down again on failure or cancel, and change-group checks
-								// treat any value above zero as busy.
-								FAddJobCounter += 1;
 							}
 							catch (Exception ex)
 							{

@@ -349,7 +349,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     // is skipped by comparing IDs, so keeping its own name is allowed.
                     for (int i = 0; i < this.tblSqls.Rows.Count; i++)
                     {
-                        if ((this.tblSqls.Rows[i][this.colSQL].ToString() != currentRow[this.colSQLID].ToString()) &&
+                        if ((this.tblSqls.Rows[i][this.colSQLID].ToString() != currentRow[this.colSQLID].ToString()) &&
                             (this.tblSqls.Rows[i][this.colSQLName].ToString() == repositoryItemTextEdit_SQLName.Text))
                         {
                             e.Cancel = true;
@@ -381,7 +381,6 @@ namespace Quest.Tuning.Oracle.Scanner
 
                             var oldJobID = this.FCurrentJobID;
                             ScanJob job = this.GetCopyOfScanJob(oldJobID);
-                            job.Comments = e.NewValue.ToString();
                             // The job ID is set again explicitly on the copy so the dictionary key
                             // and the payload agree with the current job.
                             job.JobID = oldJobID;
@@ -454,7 +453,6 @@ namespace Quest.Tuning.Oracle.Scanner
 
                         var oldJobID = this.FCurrentJobID;
                         ScanJob job = this.GetCopyOfScanJob(oldJobID);
-                        job.Comments = e.NewValue.ToString();
                         job.JobID = oldJobID;
                         job.SQLs.Add(existingSQL);
 

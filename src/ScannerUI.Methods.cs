@@ -116,14 +116,17 @@ namespace Quest.Tuning.Oracle.Scanner
 				if( ((TDBAccessHelper)DBAccessHelper).CheckConnection())
 				{
 					object conn=this.ucGroupList.SelectedGroup.ConnectionProfile;
+					bool found=false;
 					foreach(DataRow dr in tblSchemaListConnectionProfile.Rows)
 					{
 						if(object.Equals(dr[colConnectionProfile], conn))
 						{
-							tblSchemaListConnectionProfile.Rows.Add(new object[] {conn});
+							found=true;
 							break;
 						}
 					}
+					if(!found)
+						tblSchemaListConnectionProfile.Rows.Add(new object[] {conn});
 					
 					InitSchemaList();
 				}
@@ -271,10 +274,8 @@ namespace Quest.Tuning.Oracle.Scanner
 						}
 						catch(System.Exception ex)
 						{
-							// Unlike the other two edit handlers, an exception here does not set
-							// e.Cancel, so the editor keeps the new value even though the update
-							// failed.
 							ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+							e.Cancel = true;
 						}
 					}
 				}
@@ -365,6 +366,7 @@ namespace Quest.Tuning.Oracle.Scanner
 			catch(Exception ex)
 			{
 				ShowMessage.Error(ex.Message, MessageBoxButtons.OK);
+				e.Cancel=true;
 			}
 		}
 
@@ -703,20 +705,17 @@ namespace Quest.Tuning.Oracle.Scanner
 		/// </summary>
 		private void grdViewScanJob_CustomColumnGroup(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnSortEventArgs e)
 		{
-			// The list-source indexes are checked and looked up as row handles. This only lines up
-			// while handles and source indexes coincide, as they do in an unsorted, ungrouped
-			// view.
-			if (!grdViewScanJob.IsValidRowHandle(e.ListSourceRowIndex1) || !grdViewScanJob.IsValidRowHandle(e.ListSourceRowIndex2))
+			// The two rows come as list-source indexes, not row handles, so the statuses are read
+			// from the values the event carries; a row without a status keeps the default order.
+			if (!(e.Value1 is short) || !(e.Value2 is short))
 			{
 				return;
 			}
 			if (e.Column == grdcolStatus)
 			{
 				e.Handled = true;
-				DataRow dr1 = grdViewScanJob.GetDataRow(e.ListSourceRowIndex1);
-				DataRow dr2 = grdViewScanJob.GetDataRow(e.ListSourceRowIndex2);
-				TScanJobStatus status = (TScanJobStatus)(short)dr1[colStatus];
-				TScanJobStatus status2 = (TScanJobStatus)(short)dr2[colStatus];
+				TScanJobStatus status = (TScanJobStatus)(short)e.Value1;
+				TScanJobStatus status2 = (TScanJobStatus)(short)e.Value2;
 				e.Result = status.CompareTo(status2);
 			}
 		}

@@ -409,8 +409,12 @@ namespace Quest.Tuning.Oracle.Scanner
 			if (aJobID != null)
 			{
 				DataRow drJob = FindJob((int)aJobID);
+				// A job that is gone is refused without a message, as in the else branch below.
 				if (drJob == null || drJob.RowState == DataRowState.Deleted || drJob.RowState == DataRowState.Detached || drJob[colJobProcessing] == DBNull.Value)
+				{
+					aIsDuplicateAction = true;
 					return;
+				}
 				lIsFindJob = true;
 				lJobProcess = (TListOfJobProcessing)drJob[colJobProcessing];
 			}

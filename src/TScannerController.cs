@@ -128,8 +128,16 @@ namespace Quest.Tuning.Oracle.Scanner
                     ExecuteInUI(TScannerControllerActions.ScanJobs_CannotDispatchToDelete, aGroup);
                     break;
                 case TMessageType.Data:
-                    // Unlike the other handlers, this Data branch does not call isErrorMessage
-                    // first, so an error payload is parsed as a Group.
+                    // An error payload names the job that failed; the jobs not yet deleted stay
+                    // in aGroup, so the UI can retry them.
+                    TScanDeleteJobError deleteError = this.isScanDeleteErrorMessage(aXML);
+                    if (deleteError != null)
+                    {
+                        deleteError.JobsDeleted = FJobsDeleted;
+                        deleteError.JobsNotDeleted = aGroup;
+                        ExecuteInUI(TScannerControllerActions.ScanJobs_CannotDelete, deleteError);
+                        return;
+                    }
                     Group DeletedJobList = new Group(aXML);
                     ExecuteInUI(TScannerControllerActions.ScanJobs_Delete, DeletedJobList);
                     ivScanJobList = DeletedJobList.getScanJobsList();
@@ -312,11 +320,14 @@ namespace Quest.Tuning.Oracle.Scanner
                             switch (myReader.Name)
                             {
                                 case "STATEMENTS":
-                                    // ReadInnerXml moves the reader past the element. The
-                                    // following Read can then skip a sibling that comes right
-                                    // after, so statements sections placed back to back may be
-                                    // missed.
-                                    XMLContainer.Append(myReader.ReadInnerXml());
+                                    // Read through a subtree reader, which leaves the reader on
+                                    // the section's end, so the following Read reaches a section
+                                    // placed right after it.
+                                    using (XmlReader vSection = myReader.ReadSubtree())
+                                    {
+                                        vSection.MoveToContent();
+                                        XMLContainer.Append(vSection.ReadInnerXml());
+                                    }
                                     break;
                                 default:
                                     break;
@@ -894,13 +905,10 @@ namespace Quest.Tuning.Oracle.Scanner
             SaveLayout SaveL = new SaveLayout();
             SaveL.SaveFormLayout(strFileName, sender);
         }
-        /// <summary>
-        /// This calls SaveFormLayout, the same call SaveLayout makes.
-        /// </summary>
         private void LoadLayout(String strFileName, COMUSER.Control sender)
         {
             SaveLayout SaveL = new SaveLayout();
-            SaveL.SaveFormLayout(strFileName, sender);
+            SaveL.LoadFormLayout(strFileName, sender);
         }
 
         /// <summary>
@@ -1160,6 +1168,10 @@ namespace Quest.Tuning.Oracle.Scanner
                 case TScannerUIActions.InspectorJobs_Request:
                     aXML = ((JobGroup)aMessage).ToXML();
                     break;
+                case TScannerUIActions.ScanJob_Insert:
+                    aXML = ((CommonScanGroup)aMessage).toXML();
+                    lvGroup = new Group();
+                    break;
                 default:
                     break;
             }
@@ -1245,8 +1257,6 @@ namespace Quest.Tuning.Oracle.Scanner
                     break;
 
                 case TScannerUIActions.ScanJob_Insert:
-                    // lvGroup is not assigned for ScanJob_Insert in the first switch, so this line
-                    // relies on lvGroup having a value before it runs.
                     lvGroup.ScanJobs.Clear();
                     lvGroup.FillDatafromXML(ivResults[0].ToString());
                     aMessageReturn = lvGroup;

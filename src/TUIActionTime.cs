@@ -45,13 +45,10 @@ namespace Quest.Tuning.Oracle.Scanner
             int tmpIndex = FUIActions.IndexOf(aAction);
             if (tmpIndex >= 0)
             {
-                // IndexOf finds the first match, so if two actions share a tick value the index
-                // can belong to another action and the remove fails.
-                int anotherIndex = FTimeStamp.IndexOf(aTimestamp);
-                if (anotherIndex == tmpIndex)
+                if (FTimeStamp[tmpIndex] == aTimestamp)
                 {
                     FUIActions.RemoveAt(tmpIndex);
-                    FTimeStamp.RemoveAt(anotherIndex);
+                    FTimeStamp.RemoveAt(tmpIndex);
                     return true;
                 }
             }

@@ -486,8 +486,9 @@ namespace Quest.Tuning.Oracle.Scanner
                     else
                     {
                         // Takes the font family of lblSQLText, which SetComponentFont may have
-                        // replaced, and keeps the plan label's own size.
-                        lblOrgPlanText.Font = new System.Drawing.Font(lblSQLText.Font.Name, lblOrgPlanText.Font.Size);
+                        // replaced, and keeps the plan label's own size; made once, not per row.
+                        if (lblOrgPlanText.Font.Name != lblSQLText.Font.Name)
+                            lblOrgPlanText.Font = new System.Drawing.Font(lblSQLText.Font.Name, lblOrgPlanText.Font.Size);
                         lblOrgPlanText.Text = PlanImageArrayHelper.GetDBMSXPlanText(ImgMode, (SQLInfo.DBMSXPlan), lblOrgPlanText.Font, TParaComm.Instance.LanguageName);
                     }
                     // Set for every text-format mode, which keeps the plan notes label hidden
@@ -630,8 +631,10 @@ namespace Quest.Tuning.Oracle.Scanner
 
         private void GroupHeader1_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            // ReportJob must be set before printing. A job with no SQLs hides the SQL heading.
-            GroupHeader1.Visible = FJob.SQLs.Count > 0;
+            // ReportJob must be set before printing. A job with no SQLs hides the SQL heading; a
+            // heading hidden by the settings stays hidden.
+            if (FJob.SQLs.Count == 0)
+                GroupHeader1.Visible = false;
         }
 
         private void chtClassify_CustomDrawSeriesPoint(object sender, CustomDrawSeriesPointEventArgs e)
@@ -781,8 +784,8 @@ namespace Quest.Tuning.Oracle.Scanner
             if (SQLInfo == null)
                 return;
 
-            // All four PA fields must be non-empty; otherwise the cells keep whatever they last
-            // held.
+            // All four PA fields must be non-empty; otherwise the cells are cleared, so a row
+            // never shows the previous SQL's values.
             if (SQLInfo.PARepInfo != null && SQLInfo.PARepInfo.InstanceName != ""
                 && SQLInfo.PARepInfo.OSUserName != "" && SQLInfo.PARepInfo.ProgramName != "" && SQLInfo.PARepInfo.ServerName != "")
             {
@@ -791,6 +794,10 @@ namespace Quest.Tuning.Oracle.Scanner
                 tbcPAHostName.Text = SQLInfo.PARepInfo.ServerName;
                 tbcPAOSUserName.Text = SQLInfo.PARepInfo.OSUserName;
                 tbcPAProgramName.Text = SQLInfo.PARepInfo.ProgramName;
+            }
+            else
+            {
+                tbcPAInstanceName.Text = tbcPAHostName.Text = tbcPAOSUserName.Text = tbcPAProgramName.Text = string.Empty;
             }
         }
 

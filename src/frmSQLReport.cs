@@ -442,8 +442,9 @@ namespace Quest.Tuning.Oracle.Scanner
 					    else
 					    {
                             // The plan text uses the SQL text's font family (possibly the custom
-                            // font) at the plan label's own size.
-                            lblOrgPlanText.Font = new Font(lblSQLText.Font.Name, lblOrgPlanText.Font.Size);
+                            // font) at the plan label's own size; made once, not per row.
+                            if (lblOrgPlanText.Font.Name != lblSQLText.Font.Name)
+                                lblOrgPlanText.Font = new Font(lblSQLText.Font.Name, lblOrgPlanText.Font.Size);
                             lblOrgPlanText.Text = PlanImageArrayHelper.GetDBMSXPlanText(ImgMode, aSQL.DBMSXPlan, lblOrgPlanText.Font, TParaComm.Instance.LanguageName);
 					    }
 
@@ -659,13 +660,18 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 return;
             }
-            // The PA cells are filled only when all four fields are non-empty.
+            // The PA cells are filled only when all four fields are non-empty, and cleared
+            // otherwise.
             if (aSQL.PARepInfo != null && aSQL.PARepInfo.InstanceName != "" && aSQL.PARepInfo.OSUserName != "" && aSQL.PARepInfo.ProgramName != "" && aSQL.PARepInfo.ServerName != "")
             {
                 this.tbcPAInstanceName.Text = aSQL.PARepInfo.InstanceName;
                 this.tbcPAHostName.Text = aSQL.PARepInfo.ServerName;
                 this.tbcPAOSUserName.Text = aSQL.PARepInfo.OSUserName;
                 this.tbcPAProgramName.Text = aSQL.PARepInfo.ProgramName;
+            }
+            else
+            {
+                this.tbcPAInstanceName.Text = this.tbcPAHostName.Text = this.tbcPAOSUserName.Text = this.tbcPAProgramName.Text = string.Empty;
             }
         }
 

@@ -175,7 +175,7 @@ namespace Quest.Tuning.Common
         }
     }
 
-    /// <summary>Saves the position and size of a form or control in the layout directory.</summary>
+    /// <summary>Saves and restores the position and size of a form or control in the layout directory.</summary>
     public class SaveLayout
     {
         public SaveLayout()
@@ -199,6 +199,32 @@ namespace Quest.Tuning.Common
                     vWriter.WriteEndElement();
                 }
             });
+        }
+
+        /// <summary>Gives the control the bounds SaveFormLayout saved; without a readable file it keeps its own.</summary>
+        public void LoadFormLayout(string aFileName, Control aControl)
+        {
+            if (aControl == null)
+                return;
+            XmlDocument vDoc = new XmlDocument();
+            try
+            {
+                vDoc.Load(SaveLoadLayout.PathOf(aFileName));
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException)
+            {
+                return;
+            }
+            int vLeft, vTop, vWidth, vHeight;
+            XmlElement vSaved = vDoc.DocumentElement;
+            if (!int.TryParse(vSaved.GetAttribute("Left"), out vLeft) || !int.TryParse(vSaved.GetAttribute("Top"), out vTop)
+                || !int.TryParse(vSaved.GetAttribute("Width"), out vWidth) || !int.TryParse(vSaved.GetAttribute("Height"), out vHeight))
+                return;
+            Rectangle vBounds = new Rectangle(vLeft, vTop, vWidth, vHeight);
+            if (aControl is Form)
+                ((Form)aControl).DesktopBounds = vBounds;
+            else
+                aControl.Bounds = vBounds;
         }
     }
 }

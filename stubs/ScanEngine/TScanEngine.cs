@@ -200,7 +200,7 @@ namespace QTScanLib
                 case "ScanModifySQL":
                     {
                         // Only the SQL's name and comments change; the job's Remark in the
-                        // request holds the SQL's new text and is ignored.
+                        // request is ignored.
                         TRepoGroup g = FindGroup(r, vGroupEl);
                         XElement vJobEl = RequestJobs(vGroupEl).FirstOrDefault();
                         TRepoJob j = FindJob(g, vJobEl);

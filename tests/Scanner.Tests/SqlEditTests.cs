@@ -36,6 +36,8 @@ namespace Scanner.Tests
             SqlTests.FocusSql(App, 0);
 
             Assert.True(Edit("repositoryItemTextEdit_SQLName_EditValueChanging", "colSQLName", "Employee lookup"));
+            // Keeping its own name is no duplicate.
+            Assert.True(Edit("repositoryItemTextEdit_SQLName_EditValueChanging", "colSQLName", "Employee lookup"));
             Assert.True(Edit("repositoryItemMemoExEdit_UserComments_EditValueChanging", "colUserComments", "checked by DBA"));
 
             Assert.Equal(new[] { "Employee lookup|checked by DBA", "SQL 2|" }, Listed("SQL edit group", "sqledit.sql"));
