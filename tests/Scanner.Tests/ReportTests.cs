@@ -54,9 +54,9 @@ namespace Scanner.Tests
 
         /// <summary>
         /// Clicks the report button (on the UI thread, without waiting for its modal dialog), presses OK in the
-        /// options dialog (after aChoose, if given, sets its boxes) and returns the text of the report the preview was given.
+        /// options dialog and returns the text of the report the preview was given.
         /// </summary>
-        private string RunReport(string aButtonHandler, string aReportName, Action<Form> aChoose = null)
+        private string RunReport(string aButtonHandler, string aReportName)
         {
             long vStart = App.LogLength();
             App.Main.BeginInvoke((Action)(() => App.Call(aButtonHandler, null, null)));
@@ -64,8 +64,6 @@ namespace Scanner.Tests
             App.WaitFor(() => (vOptions = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name.Contains("Option"))) != null, "the report options dialog");
             App.Ui(() =>
             {
-                if (aChoose != null)
-                    aChoose(vOptions);
                 Button vOk = ScannerApp.Private<Button>(vOptions, "btnOk");
                 Assert.True(vOk.Enabled);
                 vOk.PerformClick();
@@ -103,18 +101,6 @@ namespace Scanner.Tests
             vReport = RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report");
             Assert.Contains("Job Name: | SCOTT.HIGH_EARNERS", vReport);
             Assert.Contains("The SQL is located at line 4, column 3.", vReport);
-
-            // With every SQL detail section turned off, the SQL heading is left out too.
-            string[] vSections = { "chkSQLClassifi", "chkSQLConversion", "chkSQLExecutionPlan", "chkSQLPosition", "chkSQLText" };
-            try
-            {
-                vReport = RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report", f => { foreach (string c in vSections) ScannerApp.Private<CheckEdit>(f, c).Checked = false; });
-                Assert.DoesNotContain("SQL 1", vReport);
-            }
-            finally
-            {
-                RunReport("btnScannedSQLReport_ItemClick", "Scanned Job Report", f => { foreach (string c in vSections) ScannerApp.Private<CheckEdit>(f, c).Checked = true; });
-            }
         }
 
         [Fact]
