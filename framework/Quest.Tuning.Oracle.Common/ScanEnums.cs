@@ -101,6 +101,10 @@ namespace Quest.Tuning.Oracle.Common
         NotPinpointed = INVALID
     }
 
+    /// <summary>
+    /// How a report prints a plan. The job report names the text modes TextOfDbms and Text*, the
+    /// SQL report and the report options OutLineText and LineText*: each pair is one mode.
+    /// </summary>
     public enum TPlanImageMode
     {
         Local = 0,
@@ -118,13 +122,13 @@ namespace Quest.Tuning.Oracle.Common
         Expanded,
         Unnest,
         Fused,
-        LineText,
-        LineTextBasic,
-        LineTextTypical,
-        LineTextSerial,
-        LineTextAll,
-        LineTextAdvanced,
-        OutLineText
+        LineText = TextFormatted,
+        LineTextBasic = TextBasic,
+        LineTextTypical = TextTypical,
+        LineTextSerial = 18,
+        LineTextAll = TextAll,
+        LineTextAdvanced = TextAdvanced,
+        OutLineText = TextOfDbms
     }
 
     public enum TGroupSource
