@@ -115,7 +115,7 @@ namespace Quest.Tuning.Common
         }
 
         /// <summary>The saved layout file, else the default from the resources, else null.</summary>
-        private static Stream Open(ResourceManager aResource, string aFileName)
+        internal static Stream Open(ResourceManager aResource, string aFileName)
         {
             try
             {
@@ -207,13 +207,18 @@ namespace Quest.Tuning.Common
             if (aControl == null)
                 return;
             XmlDocument vDoc = new XmlDocument();
-            try
+            using (Stream vStream = SaveLoadLayout.Open(null, aFileName))
             {
-                vDoc.Load(SaveLoadLayout.PathOf(aFileName));
-            }
-            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException)
-            {
-                return;
+                if (vStream == null)
+                    return;
+                try
+                {
+                    vDoc.Load(vStream);
+                }
+                catch (XmlException)
+                {
+                    return;
+                }
             }
             int vLeft, vTop, vWidth, vHeight;
             XmlElement vSaved = vDoc.DocumentElement;
