@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Scanner.Tests
 {
-    /// <summary>The hand-offs to the other modules (J15-J20): what the module stand-ins log, and the BMF file.</summary>
+    /// <summary>The hand-offs to the other modules: what the module stand-ins log, and the BMF file.</summary>
     [Collection("Scanner")]
     public class HandOffTests
     {
