@@ -29,7 +29,7 @@ namespace Quest.Tuning.Oracle.Scanner
 		private string CommandCurrentSchema;
 		private TUIActionTime FActionTime = new TUIActionTime();
 		private TScannerController FScanController = null;
-		private ucOraStatusBar FStatusBar1;
+		private ucOraStatusBar FStatusBar;
 		private int FPrevCurrentSQLID = -1;
 		private int FCurrentSQLID = -1;
 		private int FCurrentJobID = -1;
@@ -300,16 +300,16 @@ namespace Quest.Tuning.Oracle.Scanner
 		{
 			get
 			{
-				if (FStatusBar1 == null)
+				if (FStatusBar == null)
 				{
-					FStatusBar1 = new ucOraStatusBar();
-					FStatusBar1.Dock = System.Windows.Forms.DockStyle.Fill;
-					FStatusBar1.Location = new System.Drawing.Point(0, 0);
-					FStatusBar1.Name = "StatusBar";
-					FStatusBar1.Size = new System.Drawing.Size(200, 374);
-					FStatusBar1.TabIndex = 1;
+					FStatusBar = new ucOraStatusBar();
+					FStatusBar.Dock = System.Windows.Forms.DockStyle.Fill;
+					FStatusBar.Location = new System.Drawing.Point(0, 0);
+					FStatusBar.Name = "StatusBar";
+					FStatusBar.Size = new System.Drawing.Size(200, 374);
+					FStatusBar.TabIndex = 1;
 				}
-				return FStatusBar1;
+				return FStatusBar;
 			}
 		}
 
