@@ -444,13 +444,13 @@ namespace Quest.Tuning.Oracle.Scanner
 			{
 				case TAction.AddJob:
 					{
-						TListOfJobProcessing lJob = new TListOfJobProcessing(
+						TListOfJobProcessing lJobToCheckAddJob = new TListOfJobProcessing(
 							TJobProcessing.DeletingAll);
 
 						// Adding a job is blocked only while some job is deleting all, or while
 						// delete-all is running on this screen; other work on existing jobs does
 						// not block it.
-						if (IsAnyJobInProcess(lJob) || FIsDeletingAllJobs)
+						if (IsAnyJobInProcess(lJobToCheckAddJob) || FIsDeletingAllJobs)
 						{
 							lIsActionAllowed = false;
 							lIsDuplicateAction = true;
@@ -506,7 +506,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
 				case TAction.ScanJob:
 					{
-						TListOfJobProcessing lJobToCheckScanJob1 = new TListOfJobProcessing(
+						TListOfJobProcessing lJobToCheckScanJobConflict = new TListOfJobProcessing(
 							TJobProcessing.Deleting,
 							TJobProcessing.DeletingAll,
 							TJobProcessing.Aborting,
@@ -514,19 +514,19 @@ namespace Quest.Tuning.Oracle.Scanner
 							TJobProcessing.SendingToUIAorAIM,
 							TJobProcessing.CreatingBMF);
 
-						TListOfJobProcessing lJobToCheckScanJob2 = new TListOfJobProcessing(
+						TListOfJobProcessing lJobToCheckScanJobRunning = new TListOfJobProcessing(
 							TJobProcessing.Scanning,
 							TJobProcessing.WaitingForScan);
 
 						// The order matters. A scan that is already running or waiting is checked
 						// first, so asking to scan again is refused silently instead of raising
 						// the concurrent-action error that the other busy states raise.
-						if (lCurrJobProcess.IsExistAny(lJobToCheckScanJob2))
+						if (lCurrJobProcess.IsExistAny(lJobToCheckScanJobRunning))
 						{
 							lIsActionAllowed = false;
 							lIsDuplicateAction = false;
 						}
-						else if (lCurrJobProcess.IsExistAny(lJobToCheckScanJob1) || FIsDeletingAllJobs)
+						else if (lCurrJobProcess.IsExistAny(lJobToCheckScanJobConflict) || FIsDeletingAllJobs)
 						{
 							lIsActionAllowed = false;
 							lIsDuplicateAction = true;
