@@ -124,22 +124,22 @@ namespace Quest.Tuning.Oracle.Scanner
                     if ((AGridAction == TAction.DeleteAllJob && canSeeOnlyOne == 1) ||
                        AGridAction != TAction.DeleteAllJob)
                     {
-                        bool allowed = false;
-                        bool jobNotFound = false;
-                        // IsActionAllowed fills both flags for this job ID. When allowed comes
+                        bool isConcurrentActionError = false;
+                        bool isDuplicateAction = false;
+                        // IsActionAllowed fills both flags for this job ID. When isConcurrentActionError comes
                         // back false, the row is collected and the loop goes on to the next row.
                         // When it comes back true, the markers of the jobs collected so far are
-                        // removed and the command ends. jobNotFound makes a job drop out silently
+                        // removed and the command ends. isDuplicateAction makes a job drop out silently
                         // while the other rows go on.
-                        IsActionAllowed(AGridAction, jobRow[colJobID], ref allowed, ref jobNotFound);
+                        IsActionAllowed(AGridAction, jobRow[colJobID], ref isConcurrentActionError, ref isDuplicateAction);
                         // When ExecuteInController_Dispatcher is null, none of the branches below
                         // run, and the return after this block ends the command on the first
                         // eligible row. Nothing is collected or dispatched in that case.
                         if (ExecuteInController_Dispatcher != null)
                         {
-                            if (!allowed)
+                            if (!isConcurrentActionError)
                             {
-                                if (jobNotFound)
+                                if (isDuplicateAction)
                                 {
                                     continue;
                                 }
