@@ -87,10 +87,10 @@ namespace Quest.Tuning.Oracle.Scanner
 
             // This counts every row yielded by the enumeration, including rows later skipped as
             // detached or deleted. It is used only by the DeleteAllJob check.
-            int canSeeOnlyOne = 0;
+            int rowsVisited = 0;
             foreach (DataRow jobRow in GridMultiSelectBehavior.GetRows<DataRow>(grdViewScanJob, AScope, GetCurrentRowJob))
             {
-                canSeeOnlyOne += 1;
+                rowsVisited += 1;
                 //check row state and validity. user may delete many rows without grid refresh so rows may be deleted already when the event occurs
                 if (((jobRow != null && jobRow.RowState != DataRowState.Detached) &&
                      (jobRow.RowState != DataRowState.Deleted)))
@@ -118,10 +118,10 @@ namespace Quest.Tuning.Oracle.Scanner
                         }                        
                     }
 
-                    // For DeleteAllJob only the first row visited (canSeeOnlyOne == 1) is handled,
+                    // For DeleteAllJob only the first row visited (rowsVisited == 1) is handled,
                     // because the confirmed delete below marks every row of tblScanJob. Later rows
                     // are skipped. For every other action each row is handled.
-                    if ((AGridAction == TAction.DeleteAllJob && canSeeOnlyOne == 1) ||
+                    if ((AGridAction == TAction.DeleteAllJob && rowsVisited == 1) ||
                        AGridAction != TAction.DeleteAllJob)
                     {
                         bool isConcurrentActionError = false;
