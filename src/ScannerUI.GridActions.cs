@@ -741,7 +741,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 case TAction.SendJobToUIA:
                 case TAction.SendJobToAIM:                        
                     string selectedConProfile;
-                    string selectesSchema;
+                    string selectedSchema;
                     TMessageLocation destinationDepot = TMessageLocation.UIA;
                     switch (AGridAction)
                     {                            
@@ -784,7 +784,7 @@ namespace Quest.Tuning.Oracle.Scanner
                                 return;
                             }
                             selectedConProfile = frmopt.SelectedConProfile;
-                            selectesSchema = frmopt.SelectedSchema;
+                            selectedSchema = frmopt.SelectedSchema;
                         }                            
                     }
                     else
@@ -809,7 +809,7 @@ namespace Quest.Tuning.Oracle.Scanner
                             }
                         }
                         selectedConProfile = list_DBProfileForSendToUIAorAIM[0];
-                        selectesSchema = list_SchemaForSendToUIAorAIM[0];
+                        selectedSchema = list_SchemaForSendToUIAorAIM[0];
                     }
 
                     // The destination chosen above is stored on the group as well as passed
@@ -818,7 +818,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     Struct_UIAorAIM tmp;
                     tmp.Group = groupScanJob;
                     tmp.ConProfile = selectedConProfile;
-                    tmp.Schema = selectesSchema;
+                    tmp.Schema = selectedSchema;
                     ExecuteInController_Dispatcher.Invoke(TScannerUIActions.ScanJob_DoUIAorAIM,
                                                           tmp);                        
                     break;
