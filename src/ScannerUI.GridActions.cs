@@ -815,12 +815,12 @@ namespace Quest.Tuning.Oracle.Scanner
                     // The destination chosen above is stored on the group as well as passed
                     // through the struct.
                     groupScanJob.WorkflowDestination = destinationDepot;
-                    Struct_UIAorAIM tmp;
-                    tmp.Group = groupScanJob;
-                    tmp.ConProfile = selectedConProfile;
-                    tmp.Schema = selectedSchema;
+                    Struct_UIAorAIM sendRequest;
+                    sendRequest.Group = groupScanJob;
+                    sendRequest.ConProfile = selectedConProfile;
+                    sendRequest.Schema = selectedSchema;
                     ExecuteInController_Dispatcher.Invoke(TScannerUIActions.ScanJob_DoUIAorAIM,
-                                                          tmp);                        
+                                                          sendRequest);                        
                     break;
                 case TAction.CreateBMF:
                     // The connection is checked before the save dialog opens. A failed check
