@@ -198,12 +198,12 @@ namespace Quest.Tuning.Oracle.Scanner
                                     // A job report takes every SQL row of the job. An SQL
                                     // report uses the scope that FGenerateReportInfo holds, which
                                     // can cover several SQL rows.
-                                    TActionScope AReportScope = (AGridAction == TAction.GenerateJobReport)
+                                    TActionScope reportScope = (AGridAction == TAction.GenerateJobReport)
                                                                     ? TActionScope.All
                                                                     : FGenerateReportInfo.ReportScope;
 
                                     foreach (DataRow sqlRow in GridMultiSelectBehavior.GetRows<DataRow>(grdViewSQLList,
-                                                                                                        AReportScope,
+                                                                                                        reportScope,
                                                                                                         GetCurrentRowSQL))
                                     {
                                         //check row state and validity. user may delete many rows without grid refresh so rows may be deleted already when the event occurs
