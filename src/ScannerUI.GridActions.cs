@@ -825,7 +825,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 case TAction.CreateBMF:
                     // The connection is checked before the save dialog opens. A failed check
                     // returns and leaves the CreatingBMF markers in place.
-                    if (!((TDBAccessHelper)DBAccessHelper).CheckConnection())
+                    if (!DBAccessHelper.CheckConnection())
                         return;
                     if (BMFSaveFileDialog.ShowDialog(this) != DialogResult.OK)
                     {
