@@ -950,10 +950,8 @@ namespace Quest.Tuning.Oracle.Scanner
             }
             else if (groupScanJob.ScanJobs.Count > 0 && AGridAction == TAction.DeleteJob)
             {
-                string deleteSelectedJobs = rcScannerUI.DeleteSelectedJobs;                        
-
                 if (MessageBox.ShowMessage.Warning(rcScannerUI.WantToContinue,
-                                                   rcScannerUI.ConfirmJobDelete, deleteSelectedJobs,
+                                                   rcScannerUI.ConfirmJobDelete, rcScannerUI.DeleteSelectedJobs,
                                                    MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     ExecuteInController_Dispatcher.Invoke(TScannerUIActions.ScanJob_Delete, groupScanJob);
