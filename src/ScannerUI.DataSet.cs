@@ -40,7 +40,7 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             DataTable aTable = this.tblScanJob;
 
-            DataRow NewLog = aTable.NewRow();
+            DataRow vNewRow = aTable.NewRow();
 
             ScanJob vScanJob = (ScanJob)aItem;
 
@@ -54,77 +54,77 @@ namespace Quest.Tuning.Oracle.Scanner
                 return;
             }
 
-            NewLog[this.colJobID] = vScanJob.JobID;
-            NewLog[this.colJobType] = vScanJob.JobType;
-            NewLog[this.colJobSubType] = vScanJob.JobSubType;
-            NewLog[this.colObjectOwner] = vScanJob.PathORSchema;
-            NewLog[this.colObjectName] = vScanJob.Name;
+            vNewRow[this.colJobID] = vScanJob.JobID;
+            vNewRow[this.colJobType] = vScanJob.JobType;
+            vNewRow[this.colJobSubType] = vScanJob.JobSubType;
+            vNewRow[this.colObjectOwner] = vScanJob.PathORSchema;
+            vNewRow[this.colObjectName] = vScanJob.Name;
 
             // An empty, null or current-schema parsing schema is shown as a blank cell, so only an
             // explicit different schema appears in the grid.
             if (vScanJob.ParsingSchema == string.Empty || vScanJob.ParsingSchema == null || vScanJob.ParsingSchema == CommandCurrentSchema)
             {
-                NewLog[this.colSchema] = string.Empty;
+                vNewRow[this.colSchema] = string.Empty;
             }
             else
             {
-                NewLog[this.colSchema] = vScanJob.ParsingSchema;
+                vNewRow[this.colSchema] = vScanJob.ParsingSchema;
             }
 
             // A negative count is shown as 0 rather than left blank.
             if (vScanJob.EliminSQL < 0)
             {
-                NewLog[this.colEliDupSql] = 0;
+                vNewRow[this.colEliDupSql] = 0;
             }
             else
             {
-                NewLog[this.colEliDupSql] = vScanJob.EliminSQL;
+                vNewRow[this.colEliDupSql] = vScanJob.EliminSQL;
             }
-            NewLog[this.colStatus] = vScanJob.Status;
+            vNewRow[this.colStatus] = vScanJob.Status;
 
             // Each new row starts with its own empty processing list, and the progress handlers
             // add markers to it and remove them from it.
-            NewLog[this.colJobProcessing] = new TListOfJobProcessing();
-            NewLog[this.colProgress] = vScanJob.Progress;
+            vNewRow[this.colJobProcessing] = new TListOfJobProcessing();
+            vNewRow[this.colProgress] = vScanJob.Progress;
 
             // A negative count or size is not written. A new row keeps the column's default, and
             // an update keeps the value already shown, so an unknown count never wipes out a known
             // one.
             if (vScanJob.InvalidSqlNum >= 0)
             {
-                NewLog[this.colInvalid_sql] = vScanJob.InvalidSqlNum;
+                vNewRow[this.colInvalid_sql] = vScanJob.InvalidSqlNum;
             }
             if (vScanJob.ProblemSqlNum >= 0)
             {
-                NewLog[this.colProblem_sql] = vScanJob.ProblemSqlNum;
+                vNewRow[this.colProblem_sql] = vScanJob.ProblemSqlNum;
             }
             if (vScanJob.ComplexSqlNum >= 0)
             {
-                NewLog[this.colComplex_sql] = vScanJob.ComplexSqlNum;
+                vNewRow[this.colComplex_sql] = vScanJob.ComplexSqlNum;
             }
             if (vScanJob.SimpleSqlNum >= 0)
             {
-                NewLog[this.colSimple_sql] = vScanJob.SimpleSqlNum;
+                vNewRow[this.colSimple_sql] = vScanJob.SimpleSqlNum;
             }
             if (vScanJob.JobSize >= 0)
             {
-                NewLog[this.colFile_size] = vScanJob.JobSize;
+                vNewRow[this.colFile_size] = vScanJob.JobSize;
             }
 
-            NewLog[this.colStart_time] = vScanJob.StartScanTime;
+            vNewRow[this.colStart_time] = vScanJob.StartScanTime;
 
             TimeSpan vDurationTime = vScanJob.DurationScanTime;
 
-            NewLog[this.colDuration] = vScanJob.DurationScanTime;
+            vNewRow[this.colDuration] = vScanJob.DurationScanTime;
 
-            NewLog[this.colComments] = vScanJob.Comments;
+            vNewRow[this.colComments] = vScanJob.Comments;
 
             // hide edit column in each, SkipDeleteError
-            NewLog[this.colSkipDeleteError] = false;
+            vNewRow[this.colSkipDeleteError] = false;
 
-            NewLog[this.colConnectionProfileForPA] = vScanJob.TelsanixPARepo_ConnectionProfileForPA;
+            vNewRow[this.colConnectionProfileForPA] = vScanJob.TelsanixPARepo_ConnectionProfileForPA;
 
-            aTable.Rows.Add(NewLog);
+            aTable.Rows.Add(vNewRow);
         }
 
         private void DataSet_UpdateScanJob(object aItem)
