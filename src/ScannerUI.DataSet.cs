@@ -113,8 +113,6 @@ namespace Quest.Tuning.Oracle.Scanner
 
             vNewRow[this.colStart_time] = vScanJob.StartScanTime;
 
-            TimeSpan vDurationTime = vScanJob.DurationScanTime;
-
             vNewRow[this.colDuration] = vScanJob.DurationScanTime;
 
             vNewRow[this.colComments] = vScanJob.Comments;
@@ -354,8 +352,6 @@ namespace Quest.Tuning.Oracle.Scanner
             }
 
             vFoundRow[this.colStart_time] = vScanJob.StartScanTime;
-
-            TimeSpan vDurationTime = vScanJob.DurationScanTime;
 
             vFoundRow[this.colDuration] = vScanJob.DurationScanTime;
         }
