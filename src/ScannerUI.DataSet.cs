@@ -422,11 +422,11 @@ namespace Quest.Tuning.Oracle.Scanner
             // If the job already shows any of the reported processing steps, the progress markers
             // are left as they are, so a repeated report neither stacks a second marker nor clears
             // the current one. The status and progress below are still updated.
-            bool bNewHaveProcessingSet = GetCurrentJobProcess(vScanJob.JobID).IsExistAny(aJobProcessing);
+            bool vAlreadyShowsProcessing = GetCurrentJobProcess(vScanJob.JobID).IsExistAny(aJobProcessing);
 
             if (grdScanJobs.IsHandleCreated)
             {
-                if (!bNewHaveProcessingSet)
+                if (!vAlreadyShowsProcessing)
                 {
                     switch (aJobProcessing.ListOfElement[0])
                     {
