@@ -796,9 +796,7 @@ namespace Quest.Tuning.Oracle.Scanner
             // Make sure the list is always available
             if (this.ucGroupList.Groups == null)
             {
-                Groups vGrps = new Groups();
-
-                this.ucGroupList.Groups = vGrps;
+                this.ucGroupList.Groups = new Groups();
             }
 
             FIsGettingGroupList = false;
@@ -811,9 +809,7 @@ namespace Quest.Tuning.Oracle.Scanner
             // Make sure the list is always available
             if (this.ucGroupList.Groups == null)
             {
-                Groups vGrps = new Groups();
-
-                this.ucGroupList.Groups = vGrps;
+                this.ucGroupList.Groups = new Groups();
             }
 
             return null;
