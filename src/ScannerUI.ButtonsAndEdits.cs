@@ -361,11 +361,11 @@ namespace Quest.Tuning.Oracle.Scanner
                     // cancelled.
                     if ((this.FCurrentJobID != -1) && (this.FPrevCurrentSQLID != -1))
                     {
-                        bool flag = false;
-                        bool flag2 = false;
+                        bool isConcurrentActionError = false;
+                        bool isDuplicateAction = false;
                         // When IsActionAllowed sets the first flag, the edit is cancelled.
-                        this.IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref flag, ref flag2);
-                        if (flag)
+                        this.IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref isConcurrentActionError, ref isDuplicateAction);
+                        if (isConcurrentActionError)
                         {
                             e.Cancel = true;
                         }
@@ -434,11 +434,11 @@ namespace Quest.Tuning.Oracle.Scanner
                 DataRow currentRow = this.grdViewSQLList.GetDataRow(this.grdViewSQLList.FocusedRowHandle);
                 if ((this.FCurrentJobID != -1) && (this.FPrevCurrentSQLID != -1))
                 {
-                    bool flag = false;
-                    bool flag2 = false;
-                    this.IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref flag, ref flag2);
+                    bool isConcurrentActionError = false;
+                    bool isDuplicateAction = false;
+                    this.IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref isConcurrentActionError, ref isDuplicateAction);
                     // When IsActionAllowed sets the first flag, the comment edit is cancelled.
-                    if (flag)
+                    if (isConcurrentActionError)
                     {
                         e.Cancel = true;
                         return;

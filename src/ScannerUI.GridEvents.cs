@@ -266,12 +266,12 @@ namespace Quest.Tuning.Oracle.Scanner
 			}
 			else if (FCurrentJobID != -1)
 			{
-				bool ThisActionAllowed = false;
-				bool PendingActionAllowed = false;
-				IsActionAllowed(TAction.GetSQLInfo, FCurrentJobID, ref ThisActionAllowed, ref PendingActionAllowed);
-				// ThisActionAllowed is used here as a block flag. When it comes back true, the
+				bool isConcurrentActionError = false;
+				bool isDuplicateAction = false;
+				IsActionAllowed(TAction.GetSQLInfo, FCurrentJobID, ref isConcurrentActionError, ref isDuplicateAction);
+				// isConcurrentActionError is used here as a block flag. When it comes back true, the
 				// details pane is blanked instead of requesting statement info.
-				if (ThisActionAllowed)
+				if (isConcurrentActionError)
 				{
 					this.Clear_SQLInfo();
 					htmlSQLInfo.UpdateAndGenerateHtml(HTMLFilePrefix.Scanner, BlankSQLInformation);
@@ -794,11 +794,11 @@ namespace Quest.Tuning.Oracle.Scanner
 			if (FIsTabSelected == false)
 				return;
 
-			bool ThisActionAllowed = false;
-			bool PendingActionAllowed = false;
-			// As above, a true ThisActionAllowed blocks the action.
-			IsActionAllowed(TAction.AddJob, null, ref ThisActionAllowed, ref PendingActionAllowed);
-			if (ThisActionAllowed)
+			bool isConcurrentActionError = false;
+			bool isDuplicateAction = false;
+			// As above, a true isConcurrentActionError blocks the action.
+			IsActionAllowed(TAction.AddJob, null, ref isConcurrentActionError, ref isDuplicateAction);
+			if (isConcurrentActionError)
 				return;
 
 			Group aGroup = (Group)ucGroupList.SelectedGroup;

@@ -147,12 +147,12 @@ namespace Quest.Tuning.Oracle.Scanner
 			if( this.FCurrentJobID != -1 )
 			{
 				//presence lock check and task status in scan job is not available for this change. 
-				bool hasSharLock=false;
-				bool hasOtherLock=false;
-				// Only the shared-lock flag decides here; hasOtherLock is filled in by the call
-				// but never read, so other locks do not block a comment change.
-				IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref hasSharLock, ref hasOtherLock);
-				if(hasSharLock)
+				bool isConcurrentActionError=false;
+				bool isDuplicateAction=false;
+				// Only isConcurrentActionError decides here; isDuplicateAction is filled in by the
+				// call but never read, so a silent refusal does not block a comment change.
+				IsActionAllowed(TAction.ChangeUserComment, this.FCurrentJobID, ref isConcurrentActionError, ref isDuplicateAction);
+				if(isConcurrentActionError)
 				{
 					e.Cancel=true;
 				}
@@ -208,11 +208,11 @@ namespace Quest.Tuning.Oracle.Scanner
 			if(this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName) != null)
 			{
 				//presence lock check and task status in scan job is not available for this change. 
-				bool hasSharLock=false;
-				bool hasOtherLock=false;
-				IsActionAllowed(TAction.ChangeElimSQL, this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName),  ref hasSharLock, ref hasOtherLock);
+				bool isConcurrentActionError=false;
+				bool isDuplicateAction=false;
+				IsActionAllowed(TAction.ChangeElimSQL, this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName),  ref isConcurrentActionError, ref isDuplicateAction);
 				
-				if(hasSharLock)
+				if(isConcurrentActionError)
 				{
 					e.Cancel=true;
 				}
@@ -297,12 +297,12 @@ namespace Quest.Tuning.Oracle.Scanner
 				if(this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName) != null)
 				{
 					//presence lock check and task status in scan job is not available for this change. 
-					bool hasSharLock=false;
-					bool hasOtherLock=false;
+					bool isConcurrentActionError=false;
+					bool isDuplicateAction=false;
 
-					IsActionAllowed(TAction.SetSchema,  this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName),  ref hasSharLock, ref hasOtherLock);
+					IsActionAllowed(TAction.SetSchema,  this.grdViewScanJob.GetFocusedRowCellValue(colJobID.ColumnName),  ref isConcurrentActionError, ref isDuplicateAction);
 					
-					if(hasSharLock)
+					if(isConcurrentActionError)
 					{
 						e.Cancel=true;
 					}

@@ -243,16 +243,16 @@ namespace Quest.Tuning.Oracle.Scanner
 
                 foreach (ScanJob lJob in lPersistentGrp.getScanJobsList())
                 {
-                    bool lAllowMultiThread = false;
-                    bool lIsActionAlreadyExists = false;
-                    IsActionAllowed(TAction.ScanJob, lJob.JobID, ref lAllowMultiThread, ref lIsActionAlreadyExists);
-                    // When the job may not run in parallel, its pending marks are reset and it is
-                    // queued as WaitingForScan unless the action is already running; when parallel
-                    // running is allowed, the marks are cleared and the method returns before
-                    // dispatching the scan.
-                    if (!lAllowMultiThread)
+                    bool lIsConcurrentActionError = false;
+                    bool lIsDuplicateAction = false;
+                    IsActionAllowed(TAction.ScanJob, lJob.JobID, ref lIsConcurrentActionError, ref lIsDuplicateAction);
+                    // When the scan is not refused as a concurrent action, its pending marks are
+                    // reset and it is queued as WaitingForScan unless it is a duplicate (already
+                    // scanning or waiting); when it is refused as a concurrent action, the marks
+                    // are cleared and the method returns before dispatching the scan.
+                    if (!lIsConcurrentActionError)
                     {
-                        if (!lIsActionAlreadyExists)
+                        if (!lIsDuplicateAction)
                         {
                             this.grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_RemoveAllJobProgress_JobID), lJob.JobID,
                                 new TListOfJobProcessing(new TJobProcessing[] { TJobProcessing.WaitingForScan, TJobProcessing.Scanning }));
