@@ -117,15 +117,15 @@ namespace Quest.Tuning.Oracle.Scanner
         private object Return_ScanJobsCannotDelete(object aError)
         {
             TScanDeleteJobError lError = (TScanDeleteJobError)aError;
-            ScanJob lJobInqueryWorkflow = lError.JobFailedtoDelete;
+            ScanJob lFailedJob = lError.JobFailedtoDelete;
             Group lScanJobsNotDelete = lError.JobsNotDeleted;
 
-            DataRow lDataRow = FindJob(lJobInqueryWorkflow.JobID);
-            IList<ScanJob> aList = lScanJobsNotDelete.getScanJobsList();
+            DataRow lDataRow = FindJob(lFailedJob.JobID);
+            IList<ScanJob> lJobsNotDeleted = lScanJobsNotDelete.getScanJobsList();
 
             if (this.grdScanJobs.IsHandleCreated)
                 this.grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_UpdateScanJobStatus),
-                    lJobInqueryWorkflow,
+                    lFailedJob,
                     new TListOfJobProcessing(new TJobProcessing[] { TJobProcessing.DeleteFailed }));
 
             // The failed job is marked DeleteFailed before this check, so a job whose row is
@@ -139,7 +139,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 if (lScanJobsNotDelete.getScanJobsList().Count > 0)
                 {
                     DialogResult yn = Quest.Tuning.MessageBox.ShowMessage.Error(
-                        String.Format(rcScannerUI.Error_Delete, lJobInqueryWorkflow.Name, lError.Message),
+                        String.Format(rcScannerUI.Error_Delete, lFailedJob.Name, lError.Message),
                         MessageBoxButtons.YesNoCancel);
 
                     // Yes retries the remaining jobs and may ask again; No marks each remaining
@@ -151,19 +151,19 @@ namespace Quest.Tuning.Oracle.Scanner
                             ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Delete, lScanJobsNotDelete);
                             break;
                         case DialogResult.No:
-                            foreach (ScanJob j in aList)
+                            foreach (ScanJob j in lJobsNotDeleted)
                             {
-                                DataRow l = FindJob(j.JobID);
+                                DataRow lRow = FindJob(j.JobID);
                                 // Rows may already be removed from the table by earlier deletes,
                                 // and writing to a detached or deleted row would throw, so those
                                 // are skipped.
-                                if (l != null && l.RowState != DataRowState.Detached && l.RowState != DataRowState.Deleted)
-                                    l[colSkipDeleteError] = true;
+                                if (lRow != null && lRow.RowState != DataRowState.Detached && lRow.RowState != DataRowState.Deleted)
+                                    lRow[colSkipDeleteError] = true;
                             }
                             ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Delete, lScanJobsNotDelete);
                             break;
                         case DialogResult.Cancel:
-                            foreach (ScanJob j in aList)
+                            foreach (ScanJob j in lJobsNotDeleted)
                             {
                                 if (this.grdScanJobs.IsHandleCreated)
                                     this.grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_UpdateScanJobStatus), j, new TListOfJobProcessing(
@@ -178,7 +178,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 {
                     Quest.Tuning.MessageBox.ShowMessage.Error(
                         String.Format(rcScannerUI.Error_DeleteLast,
-                            lJobInqueryWorkflow.Name, lError.Message),
+                            lFailedJob.Name, lError.Message),
                         MessageBoxButtons.OK);
                 }
             }
@@ -202,11 +202,11 @@ namespace Quest.Tuning.Oracle.Scanner
         private object Return_ScanJobAdd(object aGrp)
         {
             TLogMessage.SendLog(LogCategory.UI_DEV_INTERNAL, "Do Return_ScanJobAdd");
-            CommonScanGroup lInvokeGrp = (CommonScanGroup)aGrp;
+            CommonScanGroup lAddedGrp = (CommonScanGroup)aGrp;
             Group lPersistentGrp = new Group();
             lPersistentGrp = (Group)ucGroupList.SelectedGroup_NewInstance;
 
-            foreach (CommonScanJob curScanGroupJob in lInvokeGrp.CommonScanJobs)
+            foreach (CommonScanJob curScanGroupJob in lAddedGrp.CommonScanJobs)
             {
                 if (this.grdScanJobs.IsHandleCreated)
                 {
@@ -223,7 +223,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
                     // Jobs arriving for a group that is no longer selected are neither shown nor
                     // copied into the group that is sent to scan.
-                    if (lInvokeGrp.GroupID == this.ucGroupList.SelectedGroup.GroupID)
+                    if (lAddedGrp.GroupID == this.ucGroupList.SelectedGroup.GroupID)
                     {
                         this.grdScanJobs.Invoke(new delegate_AddItem(DataSet_AddScanJob), lJob);
                         // The job is stored without its statements, so the group handed to the
@@ -507,12 +507,12 @@ namespace Quest.Tuning.Oracle.Scanner
                         w.WriteEndDocument();
                     }
 
-                    String tmpHtmlFile = HTMLFilePrefix.Scanner;
-                    lPage = new THtmlPage(tmpHtmlFile + ucHtmlSQLInfo.HtmlPageID.Page1.ToString());
+                    String lPagePrefix = HTMLFilePrefix.Scanner;
+                    lPage = new THtmlPage(lPagePrefix + ucHtmlSQLInfo.HtmlPageID.Page1.ToString());
                     lPage.XmlDoc = lNoSQLSelectedXml.ToString();
                     ilstHtml.Add(lPage);
 
-                    lPage = new THtmlPage(tmpHtmlFile + ucHtmlSQLInfo.HtmlPageID.Page2.ToString());
+                    lPage = new THtmlPage(lPagePrefix + ucHtmlSQLInfo.HtmlPageID.Page2.ToString());
                     lPage.XmlDoc = "<NO_DATA />";
                     ilstHtml.Add(lPage);
 
@@ -594,12 +594,12 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 // Opening in SQL Inspector is allowed only for SQL Tuning Set jobs; the editor
                 // button also needs a selected statement.
-                bool lbIsProcessingJob = lbRowSelected
+                bool lbIsSQLTuningSetJob = lbRowSelected
                     && ((TCommonScanJobType)lCurrentRow[grdcolJobType.FieldName]) == TCommonScanJobType.SQLTuningSet;
 
-                this.btnOpenJobInSQLInspector.Enabled = lbIsProcessingJob;
+                this.btnOpenJobInSQLInspector.Enabled = lbIsSQLTuningSetJob;
                 this.sqlEditor.btnOpenSQLinSQLInspector.Enabled =
-                    lbIsProcessingJob && FPrevCurrentSQLID != -1;
+                    lbIsSQLTuningSetJob && FPrevCurrentSQLID != -1;
             }
             else
             {
