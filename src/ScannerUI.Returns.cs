@@ -94,7 +94,7 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 if (this.grdScanJobs.IsHandleCreated)
                     this.grdScanJobs.Invoke(new delegate_UpdateJobProcessing(DataSet_UpdateScanJobStatus), j, new TListOfJobProcessing(
-                                new TJobProcessing[] { default(TJobProcessing) }));
+                                new TJobProcessing[] { TJobProcessing.Deleting }));
             }
             if (this.IsHandleCreated)
                 this.Invoke(new delegate_GeneralProc(this.UpdateActions));
