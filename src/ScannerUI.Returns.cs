@@ -203,8 +203,7 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             TLogMessage.SendLog(LogCategory.UI_DEV_INTERNAL, "Do Return_ScanJobAdd");
             CommonScanGroup lAddedGrp = (CommonScanGroup)aGrp;
-            Group lPersistentGrp = new Group();
-            lPersistentGrp = (Group)ucGroupList.SelectedGroup_NewInstance;
+            Group lPersistentGrp = (Group)ucGroupList.SelectedGroup_NewInstance;
 
             foreach (CommonScanJob curScanGroupJob in lAddedGrp.CommonScanJobs)
             {
