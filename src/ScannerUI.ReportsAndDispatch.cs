@@ -94,10 +94,10 @@ namespace Quest.Tuning.Oracle.Scanner
         /// above zero. Null, empty text, zero, negative numbers and text that does not parse all
         /// give false.
         /// </summary>
-        private bool IsContainSQLS(object o)
+        private bool IsPositiveSQLCount(object o)
         {
-            int vIntValue;
-            if (o != null && o.ToString() != "" && DisplayFormat.TryParse(o.ToString(), out vIntValue) && vIntValue > 0)
+            int vCount;
+            if (o != null && o.ToString() != "" && DisplayFormat.TryParse(o.ToString(), out vCount) && vCount > 0)
                 return true;
             else
                 return false;
@@ -115,16 +115,16 @@ namespace Quest.Tuning.Oracle.Scanner
                                                                              GetCurrentRowJob))
             {
                 if (!aIsCountValidSQLOnly)
-                    if (IsContainSQLS(vDr[colInvalid_sql]))
+                    if (IsPositiveSQLCount(vDr[colInvalid_sql]))
                         return true;
 
-                if (IsContainSQLS(vDr[colProblem_sql]))
+                if (IsPositiveSQLCount(vDr[colProblem_sql]))
                     return true;
 
-                if (IsContainSQLS(vDr[colSimple_sql]))
+                if (IsPositiveSQLCount(vDr[colSimple_sql]))
                     return true;
 
-                if (IsContainSQLS(vDr[colComplex_sql]))
+                if (IsPositiveSQLCount(vDr[colComplex_sql]))
                     return true;
             }
 
@@ -139,8 +139,8 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 if (vDr.RowState != DataRowState.Detached && vDr.RowState != DataRowState.Deleted)
                 {
-                    TListOfJobProcessing vObj = (TListOfJobProcessing)vDr[colJobProcessing];
-                    if (vObj != null && vObj.IsExistAny(aJobProcessing))
+                    TListOfJobProcessing vJobProcessing = (TListOfJobProcessing)vDr[colJobProcessing];
+                    if (vJobProcessing != null && vJobProcessing.IsExistAny(aJobProcessing))
                         return true;
                 }
             }
@@ -505,9 +505,9 @@ namespace Quest.Tuning.Oracle.Scanner
 
             object vResult = null;
 
-            TScannerControllerActions vPAaction = (TScannerControllerActions)aAction;
+            TScannerControllerActions vAction = (TScannerControllerActions)aAction;
 
-            switch (vPAaction)
+            switch (vAction)
             {
                 case TScannerControllerActions.ScanJobs_CompleteAbort:
                     {
