@@ -138,10 +138,10 @@ namespace Quest.Tuning.Oracle.Scanner
 			{
 				// The hint is hidden only when the pointer enters a different row, so moving
 				// within one row does not make the tooltip flicker.
-				if (hitInfo.RowHandle != PreMouseHoverRowHandler)
+				if (hitInfo.RowHandle != PreMouseHoverRowHandle)
 				{
 					toolTip.HideHint();
-					PreMouseHoverRowHandler = hitInfo.RowHandle;
+					PreMouseHoverRowHandle = hitInfo.RowHandle;
 				}
 				String strTooltipText = String.Empty;
 				TCommonScanJobSubType scanJobSubType = (TCommonScanJobSubType)(TCommonScanJobSubType)((short)row[colJobSubType]);
@@ -168,10 +168,10 @@ namespace Quest.Tuning.Oracle.Scanner
 
 			if (hitInfo.Column.Name == grdcolNote.Name)
 			{
-				if (hitInfo.RowHandle != PreMouseHoverRowHandler)
+				if (hitInfo.RowHandle != PreMouseHoverRowHandle)
 				{
 					toolTip.HideHint();
-					PreMouseHoverRowHandler = hitInfo.RowHandle;
+					PreMouseHoverRowHandle = hitInfo.RowHandle;
 				}
 				String strTooltipText = String.Empty;
 				TScanJobStatus jobStatus = (TScanJobStatus)((short)row[colStatus]);

@@ -20,7 +20,7 @@ namespace Quest.Tuning.Oracle.Scanner
     /// Handle of the row last hovered in a grid. -1 means no row, and it is shared by every
     /// instance because it is static.
     /// </summary>
-    private static int PreMouseHoverRowHandler = -1;
+    private static int PreMouseHoverRowHandle = -1;
 
     /// <summary>
     /// Holds the scope chosen for a report. The parameterless constructor leaves the scope at its
