@@ -27,7 +27,7 @@ namespace Quest.Tuning.Oracle.Scanner
 		/**  Handle mouse down in grid view before editor is invoked */
 		private void grdViewScanJob_MouseDown(object sender, MouseEventArgs e)
 		{
-			GridView view = grdViewScanJob as GridView;
+			GridView view = grdViewScanJob;
 			GridMultiSelectBehavior.InterceptMouseDown(sender, e, view, pumScanJobsGrid);
 		}
 
@@ -144,7 +144,7 @@ namespace Quest.Tuning.Oracle.Scanner
 					PreMouseHoverRowHandle = hitInfo.RowHandle;
 				}
 				String strTooltipText = String.Empty;
-				TCommonScanJobSubType scanJobSubType = (TCommonScanJobSubType)(TCommonScanJobSubType)((short)row[colJobSubType]);
+				TCommonScanJobSubType scanJobSubType = (TCommonScanJobSubType)((short)row[colJobSubType]);
 				TCommonScanJobType scanJobType = (TCommonScanJobType)row[colJobType];
 				switch (scanJobType)
 				{
@@ -179,7 +179,7 @@ namespace Quest.Tuning.Oracle.Scanner
 				// Aborting.
 				if (jobStatus != TScanJobStatus.None &&
 					jobStatus != TScanJobStatus.Aborting &&
-					(TScanJobStatus)jobStatus <= TScanJobStatus.LoadingSQLs)
+					jobStatus <= TScanJobStatus.LoadingSQLs)
 					strTooltipText = TScanJobStatus_ToString.Text(jobStatus);
 				if (strTooltipText != String.Empty)
 					toolTip.ShowHint(strTooltipText);
@@ -219,7 +219,7 @@ namespace Quest.Tuning.Oracle.Scanner
 		/// </summary>
 		private void grdViewSQLList_MouseDown(object sender, MouseEventArgs e)
 		{
-			GridView view = grdViewSQLList as GridView;
+			GridView view = grdViewSQLList;
 			GridMultiSelectBehavior.InterceptMouseDown(sender, e, view, pumSqlGrid);
 		}
 
