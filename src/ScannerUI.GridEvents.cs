@@ -75,9 +75,9 @@ namespace Quest.Tuning.Oracle.Scanner
 
 			// This list holds the two deleting states. While a job is being deleted, focus changes
 			// clear the views instead of loading the job's statements.
-			TListOfJobProcessing listOfJobsNotBeingDeleted = new TListOfJobProcessing(TJobProcessing.Deleting, TJobProcessing.DeletingAll);
+			TListOfJobProcessing listOfDeletingStates = new TListOfJobProcessing(TJobProcessing.Deleting, TJobProcessing.DeletingAll);
 
-			if (grdViewScanJob.IsValidRowHandle(e.FocusedRowHandle) == true && !IsAnyJobInProcess(listOfJobsNotBeingDeleted))
+			if (grdViewScanJob.IsValidRowHandle(e.FocusedRowHandle) == true && !IsAnyJobInProcess(listOfDeletingStates))
 			{
 				if (grdViewScanJob.IsDataRow(e.FocusedRowHandle))
 				{
@@ -539,14 +539,14 @@ namespace Quest.Tuning.Oracle.Scanner
 		{
 			// Here we provide a reasonable amount of checks to ensure
 			// that the user does not execute multiple actions.
-			TListOfJobProcessing fListOfJobs = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
+			TListOfJobProcessing listOfBusyStates = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
 			// Allow change group if:
 			// - Not adding a job
 			// and
 			// - Not processing a job
 			bool allowChangeGroup = (FAddJobCounter <= 0)
 									&&
-									(!IsAnyJobInProcess(fListOfJobs))
+									(!IsAnyJobInProcess(listOfBusyStates))
 									&&
 									(!FIsDeletingAllJobs);
 			// ticket 16082
@@ -571,12 +571,12 @@ namespace Quest.Tuning.Oracle.Scanner
 			{
 				if (aGroup.GroupID == ucGroupList.SelectedGroup.GroupID)
 				{
-					TListOfJobProcessing fListOfJobs = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
+					TListOfJobProcessing listOfBusyStates = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
 					// Deleting or modifying the selected group also waits for the job list to
 					// finish loading. Other groups skip these checks.
 					bool allowDeleteGroup = (FAddJobCounter <= 0)
 											&&
-											(!IsAnyJobInProcess(fListOfJobs))
+											(!IsAnyJobInProcess(listOfBusyStates))
 											&&
 											(!FIsDeletingAllJobs)
 											&&
@@ -636,10 +636,10 @@ namespace Quest.Tuning.Oracle.Scanner
 				{
 					if (aGroup.GroupID == ucGroupList.SelectedGroup.GroupID)
 					{
-						TListOfJobProcessing fListOfJobs = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
+						TListOfJobProcessing listOfBusyStates = new TListOfJobProcessing(TJobProcessing.GettingSQLs, TJobProcessing.Deleting, TJobProcessing.DeletingAll, TJobProcessing.Scanning, TJobProcessing.WaitingForScan, TJobProcessing.Aborting, TJobProcessing.SendingToOptimize, TJobProcessing.SendingToUIAorAIM, TJobProcessing.CreatingBMF);
 						bool allowChangeGroup = (FAddJobCounter <= 0)
 												&&
-												(!IsAnyJobInProcess(fListOfJobs))
+												(!IsAnyJobInProcess(listOfBusyStates))
 												&&
 												(!FIsDeletingAllJobs)
 												&&
