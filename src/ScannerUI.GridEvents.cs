@@ -282,11 +282,9 @@ namespace Quest.Tuning.Oracle.Scanner
 				ScanJob aScanJob = new ScanJob();
 				TSQL aSQL = new TSQL();
 
-				int theJobId = FCurrentJobID;
-
 				aSQL.SQLID = Int32.Parse(grdViewSQLList.GetRowCellValue(e.FocusedRowHandle, grdcolSQL).ToString());
 
-				aScanJob.JobID = theJobId;
+				aScanJob.JobID = FCurrentJobID;
 				aScanJob.SQLs.Add(aSQL);
 
 				// The selected group is reused as the request parameter. Its job list is cleared
