@@ -338,8 +338,8 @@ namespace Quest.Tuning.Oracle.Scanner
 			}
 			else if (e.Column == grdcolColumnNumber && e.CellValue != null)
 			{
-				string lineValue = e.CellValue.ToString();
-				if (lineValue == "-1")
+				string columnValue = e.CellValue.ToString();
+				if (columnValue == "-1")
 				{
 					e.DisplayText = string.Empty;
 				}
@@ -840,9 +840,9 @@ namespace Quest.Tuning.Oracle.Scanner
 								ExecuteInController_Dispatcher(TScannerUIActions.ScanJob_Insert, myAddJobWizard.AddJobGroup);
 
 								//Report Custom Statistics on Scan dim
-								foreach (Quest.Tuning.Oracle.Common.CommonScanJob commonScanJobs in myAddJobWizard.AddJobGroup.CommonScanJobs)
+								foreach (Quest.Tuning.Oracle.Common.CommonScanJob commonScanJob in myAddJobWizard.AddJobGroup.CommonScanJobs)
 								{
-									ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob = commonScanJobs;
+									ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob = commonScanJob;
 									ScanSQLCustomUsageStatistics.Collect_UsageStatistics_Custom_ScanSQL_Add_Job_Type();
 								}
 							}
