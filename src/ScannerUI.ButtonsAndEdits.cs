@@ -203,12 +203,12 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 this.prbWorking.EditValue = 0;
             }
-            int num = (int)this.prbWorking.EditValue;
-            if (num == 100)
+            int progress = (int)this.prbWorking.EditValue;
+            if (progress == 100)
             {
-                num = 0;
+                progress = 0;
             }
-            this.prbWorking.EditValue = num + 5;
+            this.prbWorking.EditValue = progress + 5;
             this.repositoryItemProgressBar_Working.ProgressViewStyle = ProgressViewStyle.Broken;
         }
 
@@ -332,14 +332,14 @@ namespace Quest.Tuning.Oracle.Scanner
             if ((this.grdViewSQLList.FocusedRowHandle >= 0) && (this.grdViewSQLList.GetRow(this.grdViewSQLList.FocusedRowHandle) != null))
             {
                 DataRow currentRow = this.grdViewSQLList.GetDataRow(this.grdViewSQLList.FocusedRowHandle);
-                TextEdit repositoryItemTextEdit_SQLName = sender as TextEdit;
+                TextEdit nameEditor = sender as TextEdit;
 
                 // Only runs when a copy of the previously current SQL can be obtained; otherwise
                 // the edit goes through without validation or saving.
                 if (this.GetCopyOfScanSQL(this.FPrevCurrentSQLID) != null)
                 {
                     // A name that is empty or only whitespace is rejected.
-                    if (string.IsNullOrEmpty(repositoryItemTextEdit_SQLName.Text.Trim()))
+                    if (string.IsNullOrEmpty(nameEditor.Text.Trim()))
                     {
                         e.Cancel = true;
                         return;
@@ -350,7 +350,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     for (int i = 0; i < this.tblSqls.Rows.Count; i++)
                     {
                         if ((this.tblSqls.Rows[i][this.colSQLID].ToString() != currentRow[this.colSQLID].ToString()) &&
-                            (this.tblSqls.Rows[i][this.colSQLName].ToString() == repositoryItemTextEdit_SQLName.Text))
+                            (this.tblSqls.Rows[i][this.colSQLName].ToString() == nameEditor.Text))
                         {
                             e.Cancel = true;
                             return;
@@ -377,13 +377,13 @@ namespace Quest.Tuning.Oracle.Scanner
                             Group group = (Group)this.ucGroupList.SelectedGroup;
 
                             var existingSQL = this.GetCopyOfScanSQL(this.FPrevCurrentSQLID);
-                            existingSQL.SQLName = repositoryItemTextEdit_SQLName.Text;
+                            existingSQL.SQLName = nameEditor.Text;
 
-                            var oldJobID = this.FCurrentJobID;
-                            ScanJob job = this.GetCopyOfScanJob(oldJobID);
+                            var jobID = this.FCurrentJobID;
+                            ScanJob job = this.GetCopyOfScanJob(jobID);
                             // The job ID is set again explicitly on the copy so the dictionary key
                             // and the payload agree with the current job.
-                            job.JobID = oldJobID;
+                            job.JobID = jobID;
                             job.SQLs.Add(existingSQL);
 
                             group.ScanJobs.Clear();
@@ -399,7 +399,7 @@ namespace Quest.Tuning.Oracle.Scanner
                                     // The name is written into the SQL table only after a
                                     // successful update, so the grid and the stored data stay in
                                     // step.
-                                    FindSQL(currentRow[this.colSQLID])[this.colSQLName] = repositoryItemTextEdit_SQLName.Text;
+                                    FindSQL(currentRow[this.colSQLID])[this.colSQLName] = nameEditor.Text;
                                     this.grdViewSQLList.RefreshData();
                                 }
                                 else
@@ -451,9 +451,9 @@ namespace Quest.Tuning.Oracle.Scanner
                         var existingSQL = this.GetCopyOfScanSQL(this.FPrevCurrentSQLID);
                         existingSQL.UserComments = e.NewValue.ToString();
 
-                        var oldJobID = this.FCurrentJobID;
-                        ScanJob job = this.GetCopyOfScanJob(oldJobID);
-                        job.JobID = oldJobID;
+                        var jobID = this.FCurrentJobID;
+                        ScanJob job = this.GetCopyOfScanJob(jobID);
+                        job.JobID = jobID;
                         job.SQLs.Add(existingSQL);
 
                         group.ScanJobs.Clear();
@@ -549,9 +549,9 @@ namespace Quest.Tuning.Oracle.Scanner
             StatusBar.On(aPanel);
         }
 
-        public void SetProgressbarVisible(bool b)
+        public void SetProgressbarVisible(bool aVisible)
         {
-            StatusBar.SetProgressbarVisible(b);
+            StatusBar.SetProgressbarVisible(aVisible);
         }
 
         public void SetDisplayText(TStatusBarID Label, string value)
