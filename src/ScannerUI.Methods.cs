@@ -463,15 +463,15 @@ namespace Quest.Tuning.Oracle.Scanner
 					case TCommonScanJobType.AWR:
 						// Image indexes 0, 1 and 2 in iglJobType must stay in the order AWR,
 						// SQLTrace, SQL.
-						e.Graphics.DrawImageUnscaled(iglJobType.Images[(int)0], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
+						e.Graphics.DrawImageUnscaled(iglJobType.Images[0], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
 						typeText = TCommonScanJobSubType_ToString.Text(jobSubType);
 						break;
 					case TCommonScanJobType.SQLTrace:
-						e.Graphics.DrawImageUnscaled(iglJobType.Images[(int)1], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
+						e.Graphics.DrawImageUnscaled(iglJobType.Images[1], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
 						typeText = TCommonScanJobSubType_ToString.Text(jobSubType);
 						break;
 					case TCommonScanJobType.SQL:
-						e.Graphics.DrawImageUnscaled(iglJobType.Images[(int)2], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
+						e.Graphics.DrawImageUnscaled(iglJobType.Images[2], e.Bounds.Location.X + 2, e.Bounds.Location.Y);
 						typeText = TCommonScanJobType_ToString.Text(jobType);
 						break;
 					default:
@@ -662,7 +662,7 @@ namespace Quest.Tuning.Oracle.Scanner
 				if(duration == new TimeSpan(0, 0, 0))
 					e.DisplayText = string.Empty;
                 else
-                    e.DisplayText = DisplayFormat.ToDisplayHMS((TimeSpan)duration);
+                    e.DisplayText = DisplayFormat.ToDisplayHMS(duration);
 			}
 			else
 			{
