@@ -267,8 +267,8 @@ namespace Quest.Tuning.Oracle.Scanner
 								// The controller returns the updated row from the database, and it
 								// is written back into the local dataset. The code assumes at
 								// least one job comes back.
-								ScanJob _ScanJob = ((Group)result).getScanJobsList()[0] ;
-								DataSet_UpdateScanJob( _ScanJob );
+								ScanJob updatedJob = ((Group)result).getScanJobsList()[0] ;
+								DataSet_UpdateScanJob( updatedJob );
 								RefreshCurrentScanJob();
 							}
 						}
@@ -346,8 +346,8 @@ namespace Quest.Tuning.Oracle.Scanner
 								}
 								else
 								{
-									ScanJob _ScanJob = ((Group)result).getScanJobsList()[0] ;
-									DataSet_UpdateScanJob( _ScanJob );
+									ScanJob updatedJob = ((Group)result).getScanJobsList()[0] ;
+									DataSet_UpdateScanJob( updatedJob );
 									//Clear the schema if the parsing schema changed and the former schema is not for the new parsing schema
 									RefreshCurrentScanJob();
 								}
