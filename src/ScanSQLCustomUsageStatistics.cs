@@ -27,33 +27,33 @@ namespace Quest.Tuning.Oracle.Scanner
       if (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob != null)
       {
         string key = "Add Job Type";
-        string empty = string.Empty;
+        string label = string.Empty;
         switch (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobType)
         {
           case TCommonScanJobType.AddScanSource:
             // Only the Binary, Cobol and SQL Plus subtypes get a label. The label text is sent as
             // it stands, including its spelling, so changing it changes the value that gets
             // reported.
-            empty = ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeBinary ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeCobol ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeSQLPlus ? string.Empty : "Soruce Code - SQL Plus") : "Soruce Code - Cobol") : "Soruce Code - Binary";
+            label = ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeBinary ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeCobol ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.SourceCodeSQLPlus ? string.Empty : "Soruce Code - SQL Plus") : "Soruce Code - Cobol") : "Soruce Code - Binary";
             break;
           case TCommonScanJobType.AddScanSGA:
           // Both SGA job types are reported under the same label.
           case TCommonScanJobType.AddScanSGA1:
-            empty = "Inspect SGA";
+            label = "Inspect SGA";
             break;
           case TCommonScanJobType.AddScanDBObject:
             // Six database object subtypes each get their own label. Any other subtype gives an
             // empty string and is dropped.
-            empty = ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectFunction ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectMaterializedView ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectPackage ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectProcedure ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectTrigger ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectView ? string.Empty : "Database Objects - View") : "Database Objects - Trigger") : "Database Objects - Procedure") : "Database Objects - Package") : "Database Objects - Materialized View") : "Database Objects - Function";
+            label = ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectFunction ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectMaterializedView ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectPackage ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectProcedure ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectTrigger ? (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob.JobSubType != TCommonScanJobSubType.DBObjectView ? string.Empty : "Database Objects - View") : "Database Objects - Trigger") : "Database Objects - Procedure") : "Database Objects - Package") : "Database Objects - Materialized View") : "Database Objects - Function";
             break;
           case TCommonScanJobType.AddFPIO:
-            empty = "Foglight Performance Investigator for Oracle";
+            label = "Foglight Performance Investigator for Oracle";
             break;
         }
         // An empty label means the type is not tracked, so no key is added and the event goes out
         // with no properties.
-        if (empty != string.Empty)
-          dictionary.Add(key, empty);
+        if (label != string.Empty)
+          dictionary.Add(key, label);
       }
       TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", (object) "UsageStatistics_Custom_ScanSQL_Add_Job_Type"));
       return (IDictionary<string, string>) dictionary;
@@ -68,24 +68,24 @@ namespace Quest.Tuning.Oracle.Scanner
       TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("Begin - {0}", (object) "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       string key = "SQL Classification";
-      string empty = string.Empty;
+      string label = string.Empty;
       switch (CurrentSQLClassification)
       {
         case TClassificationType.Complex:
-          empty = "Complex";
+          label = "Complex";
           break;
         case TClassificationType.Invalid:
-          empty = "Invalid";
+          label = "Invalid";
           break;
         case TClassificationType.Problematic:
-          empty = "Problematic";
+          label = "Problematic";
           break;
         case TClassificationType.Simple:
-          empty = "Simple";
+          label = "Simple";
           break;
       }
-      if (empty != string.Empty)
-        dictionary.Add(key, empty);
+      if (label != string.Empty)
+        dictionary.Add(key, label);
       TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", (object) "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
       return (IDictionary<string, string>) dictionary;
     }
