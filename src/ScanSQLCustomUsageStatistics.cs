@@ -22,7 +22,7 @@ namespace Quest.Tuning.Oracle.Scanner
     /// </summary>
     public static IDictionary<string, string> UsageStatistics_Custom_ScanSQL_Add_Job_Type()
     {
-      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("Begin - {0}", (object) "UsageStatistics_Custom_ScanSQL_Add_Job_Type"));
+      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("Begin - {0}", "UsageStatistics_Custom_ScanSQL_Add_Job_Type"));
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       if (ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type_CommonScanJob != null)
       {
@@ -55,8 +55,8 @@ namespace Quest.Tuning.Oracle.Scanner
         if (label != string.Empty)
           dictionary.Add(key, label);
       }
-      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", (object) "UsageStatistics_Custom_ScanSQL_Add_Job_Type"));
-      return (IDictionary<string, string>) dictionary;
+      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", "UsageStatistics_Custom_ScanSQL_Add_Job_Type"));
+      return dictionary;
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ namespace Quest.Tuning.Oracle.Scanner
     /// </summary>
     public static IDictionary<string, string> UsageStatistics_Custom_ScanSQL_SQL_Classification()
     {
-      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("Begin - {0}", (object) "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
+      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("Begin - {0}", "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
       Dictionary<string, string> dictionary = new Dictionary<string, string>();
       string key = "SQL Classification";
       string label = string.Empty;
@@ -86,8 +86,8 @@ namespace Quest.Tuning.Oracle.Scanner
       }
       if (label != string.Empty)
         dictionary.Add(key, label);
-      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", (object) "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
-      return (IDictionary<string, string>) dictionary;
+      TLogMessage.SendLog(LogCategory.UsageStatsCollectionAll, string.Format("End - {0}", "UsageStatistics_Custom_ScanSQL_SQL_Classification"));
+      return dictionary;
     }
 
     public static void Collect_UsageStatistics_Custom_ScanSQL_Add_Job_Type()
@@ -95,14 +95,14 @@ namespace Quest.Tuning.Oracle.Scanner
       // The cast holds because the builder always returns a Dictionary instance.
       Dictionary<string, string> commandDictionary = (Dictionary<string, string>) ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_Add_Job_Type();
       // The event is sent even when the dictionary is empty.
-      UserStatisticsCollector.Instance.SendFeatureEvent("ScanSQL", "Custom ScanSQL Add Job Type", (IDictionary<string, string>) commandDictionary);
+      UserStatisticsCollector.Instance.SendFeatureEvent("ScanSQL", "Custom ScanSQL Add Job Type", commandDictionary);
     }
 
     public static void Collect_UsageStatistics_Custom_ScanSQL_SQL_Classification()
     {
       // The builder always returns a Dictionary, so this cast cannot fail.
       Dictionary<string, string> commandDictionary = (Dictionary<string, string>) ScanSQLCustomUsageStatistics.UsageStatistics_Custom_ScanSQL_SQL_Classification();
-      UserStatisticsCollector.Instance.SendFeatureEvent("ScanSQL", "Custom ScanSQL SQL Classification", (IDictionary<string, string>) commandDictionary);
+      UserStatisticsCollector.Instance.SendFeatureEvent("ScanSQL", "Custom ScanSQL SQL Classification", commandDictionary);
     }
   }
 }
