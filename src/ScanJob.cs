@@ -213,7 +213,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 if (FName != null)
                 {
                     xmlWriter.WriteStartElement("Name");
-                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FName.ToString()));
+                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FName));
                     xmlWriter.WriteEndElement();
                 }
 
@@ -244,14 +244,14 @@ namespace Quest.Tuning.Oracle.Scanner
                 if (FSchemaOrPath != null)
                 {
                     xmlWriter.WriteStartElement("SchemaOrPath");
-                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FSchemaOrPath.ToString()));
+                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FSchemaOrPath));
                     xmlWriter.WriteEndElement();
                 }
 
                 if (FParsingSchema != null)
                 {
                     xmlWriter.WriteStartElement("ParsingSchema");
-                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FParsingSchema.ToString()));
+                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FParsingSchema));
                     xmlWriter.WriteEndElement();
                 }
 
@@ -277,7 +277,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 if (FFilename != null)
                 {
                     xmlWriter.WriteStartElement(C_Job_Filename);
-                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FFilename.ToString()));
+                    xmlWriter.WriteCData(TXMLOperator.HtmlEncode(FFilename));
                     xmlWriter.WriteEndElement();
                 }
 
