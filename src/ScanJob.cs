@@ -295,7 +295,7 @@ namespace Quest.Tuning.Oracle.Scanner
         public void FillfromXML(string aXML)
         {
             string tmpStr;
-            Boolean tmpResult = false;
+            Boolean jobElementSeen = false;
             using (System.Xml.XmlReader myReader = System.Xml.XmlReader.Create(new System.IO.StringReader(aXML)))
             {
                 do
@@ -307,7 +307,7 @@ namespace Quest.Tuning.Oracle.Scanner
                         {
                             // Records that a Job element has been seen; a Status element is only
                             // read after that.
-                            tmpResult = true;
+                            jobElementSeen = true;
 
                             //JobType:
                             tmpStr = myReader.GetAttribute("JobType");
@@ -438,7 +438,7 @@ namespace Quest.Tuning.Oracle.Scanner
                         {
                             this.FParsingSchema = TXMLOperator.readNodeValue(myReader);
                         }
-                        else if (myReader.Name == "Status" && tmpResult != false)
+                        else if (myReader.Name == "Status" && jobElementSeen != false)
                         {
                             tmpStr = myReader.GetAttribute("Type");
                             if (tmpStr != null && tmpStr.Length > 0)
