@@ -1022,7 +1022,7 @@ namespace Quest.Tuning.Oracle.Scanner
         /// match the type the same command was dispatched with, such as Groups, Group,
         /// CommonScanGroup or Struct_UIAorAIM.
         /// </summary>
-        private void HanldeXMLReturn(object aCommand, object aMessage, string aXMLReturn)
+        private void HandleXMLReturn(object aCommand, object aMessage, string aXMLReturn)
         {
             TScannerUIActions ivCommand = (TScannerUIActions)aCommand;
 
@@ -1298,7 +1298,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
         /// <summary>
         /// This is the asynchronous path, which only queues work in the dispatcher. Results come
-        /// back through ProcessEngineRequest and HanldeXMLReturn, and the method always returns
+        /// back through ProcessEngineRequest and HandleXMLReturn, and the method always returns
         /// null.
         /// </summary>
         public override object ProcessUIRequest_Dispatcher(object aCommand, object aMessage)
@@ -1566,7 +1566,7 @@ namespace Quest.Tuning.Oracle.Scanner
         public override string ProcessEngineRequest(object aCommand, object aMessageSend, String aMessageReturn)
         {
             string aMessage = "";
-            this.HanldeXMLReturn(aCommand, aMessageSend, aMessageReturn);
+            this.HandleXMLReturn(aCommand, aMessageSend, aMessageReturn);
             return aMessage;
         }
 
