@@ -280,8 +280,8 @@ namespace Quest.Tuning.Oracle.Scanner
                         ExecuteInUI(TScannerControllerActions.CreateBMFScript_Error, error);
                         return;
                     }
-                    Group g1 = new Group(aXML);
-                    foreach (ScanJob s in g1.getScanJobsList())
+                    Group returnedGroup = new Group(aXML);
+                    foreach (ScanJob s in returnedGroup.getScanJobsList())
                     {
                         ExecuteInUI(TScannerControllerActions.CreateBMFScript_Processing, s);
                     }
@@ -440,8 +440,8 @@ namespace Quest.Tuning.Oracle.Scanner
                     }
 
 
-                    Group g1 = new Group(aXML);
-                    foreach (ScanJob s in g1.getScanJobsList())
+                    Group returnedGroup = new Group(aXML);
+                    foreach (ScanJob s in returnedGroup.getScanJobsList())
                     {
                         ExecuteInUI(TScannerControllerActions.DoUIAorAIM_Processing, s);
                     }
@@ -1237,12 +1237,12 @@ namespace Quest.Tuning.Oracle.Scanner
                     break;
                 case TScannerUIActions.SQL_Request:
                     // copy the sql over to lvGroup
-                    foreach (string var in ivResults)
+                    foreach (string ivResult in ivResults)
                     {
                         // lvGroup is set only when the first switch cast aMessage to Group, which
                         // SQL_Request does. The returned SQL is the first SQL of the first job, so
                         // an empty result list makes the index throw.
-                        lvGroup.FillDatafromXML(var);
+                        lvGroup.FillDatafromXML(ivResult);
                     }
                     //return the first sql in the 1st job
                     aMessageReturn = lvGroup.getScanJobsList()[0].SQLs[0];
@@ -1625,12 +1625,12 @@ namespace Quest.Tuning.Oracle.Scanner
                     // modes are counted.
                     if (aMessage != null)
                     {
-                        LabMode SQlabMode = ((WFSSQLToLab)aMessage).Mode;
-                        if (SQlabMode == LabMode.SQLRewrite)
+                        LabMode labMode = ((WFSSQLToLab)aMessage).Mode;
+                        if (labMode == LabMode.SQLRewrite)
                         {
                             UsageStatistics_Workflow_ScanSQL_to_SQLRewrite();
                         }
-                        else if (SQlabMode == LabMode.PlanControl)
+                        else if (labMode == LabMode.PlanControl)
                         {
                             UsageStatistics_Workflow_ScanSQL_to_PlanControl();
                         }
