@@ -618,8 +618,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
         private void returnSQL(string aXML)
         {
-            TSQL aSQL = new TSQL(aXML);
-            ExecuteInUI(TScannerControllerActions.SQL_Updated, aSQL);
+            ExecuteInUI(TScannerControllerActions.SQL_Updated, new TSQL(aXML));
         }
 
         private void returnComplete(int JobRequestID)
@@ -1565,9 +1564,8 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         public override string ProcessEngineRequest(object aCommand, object aMessageSend, String aMessageReturn)
         {
-            string aMessage = "";
             this.HandleXMLReturn(aCommand, aMessageSend, aMessageReturn);
-            return aMessage;
+            return "";
         }
 
         public override int ProcessGetDispatcherQueue(object aCommand, object aContext)
