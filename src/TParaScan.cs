@@ -87,7 +87,7 @@ namespace Quest.Tuning.Oracle.Scanner
         /// as a TPlanImageMode name, so a bad stored value never stops the singleton from being
         /// built.
         /// </summary>
-        RadProp_Generic<TPlanImageMode> FReportJobSQLImageModeSelectedValue = System.Enum.TryParse(Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.ReportJobSQLImageModeSelectedValue), out TPlanImageMode PlanImageModeList) ? new RadProp_Generic<TPlanImageMode>(cReportJobSQLImageModeSelectedValue, PlanImageModeList) : new RadProp_Generic<TPlanImageMode>(cReportJobSQLImageModeSelectedValue, TPlanImageMode.Local);
+        RadProp_Generic<TPlanImageMode> FReportJobSQLImageModeSelectedValue = System.Enum.TryParse(Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.ReportJobSQLImageModeSelectedValue), out TPlanImageMode vJobReportImageMode) ? new RadProp_Generic<TPlanImageMode>(cReportJobSQLImageModeSelectedValue, vJobReportImageMode) : new RadProp_Generic<TPlanImageMode>(cReportJobSQLImageModeSelectedValue, TPlanImageMode.Local);
         ChkProp FReportSQLClassifi = new ChkProp(cReportSQLClassifi, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportSQLClassifi));
         ChkProp FReportSQLConversion = new ChkProp(cReportSQLConversion, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportSQLConversion));
         ChkProp FReportSQLExecutionPlan = new ChkProp(cReportSQLExecutionPlan, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportSQLExecutionPlan));
@@ -100,7 +100,7 @@ namespace Quest.Tuning.Oracle.Scanner
         /// TPlanImageMode.Local. The out variable needs a name distinct from the one in the job
         /// field initializer above.
         /// </summary>
-        RadProp_Generic<TPlanImageMode> FReportSQLImageModeSelectedValue = System.Enum.TryParse(Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.ReportSQLImageModeSelectedValue), out TPlanImageMode PlanImageModeTaskList) ? new RadProp_Generic<TPlanImageMode>(cReportSQLImageModeSelectedValue, PlanImageModeTaskList) : new RadProp_Generic<TPlanImageMode>(cReportSQLImageModeSelectedValue, TPlanImageMode.Local);
+        RadProp_Generic<TPlanImageMode> FReportSQLImageModeSelectedValue = System.Enum.TryParse(Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetStrParameterValue(TParaBase.ParameterKey.ReportSQLImageModeSelectedValue), out TPlanImageMode vSQLReportImageMode) ? new RadProp_Generic<TPlanImageMode>(cReportSQLImageModeSelectedValue, vSQLReportImageMode) : new RadProp_Generic<TPlanImageMode>(cReportSQLImageModeSelectedValue, TPlanImageMode.Local);
         ChkProp FReportGroupJobStatus = new ChkProp(cReportGroupJobStatus, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportGroupJobStatus));
         ChkProp FReportGroupSQLClassification = new ChkProp(cReportGroupSQLClassification, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportGroupSQLClass));
         ChkProp FReportGroupJobType = new ChkProp(cReportGroupJobType, Quest.Tuning.Oracle.ConnectionPoolWrapper.TConnectionManager.GetBolParameterValue(TParaBase.ParameterKey.ReportGroupJobType));
