@@ -36,10 +36,10 @@ namespace Quest.Tuning.Oracle.Scanner {
         /// Any status not listed below yields an empty string. Blank shows the text stored under
         /// the TScanJobStatus_New key.
         /// </summary>
-        public static string Text(TScanJobStatus aST) {
+        public static string Text(TScanJobStatus aStatus) {
             string vRes = "";
 
-            switch (aST) {
+            switch (aStatus) {
                 case TScanJobStatus.NOTAssigned: vRes = rcScannerCommon.TScanJobStatus_NOTAssigned; break;
                 case TScanJobStatus.Blank: vRes = rcScannerCommon.TScanJobStatus_New; break;
                 case TScanJobStatus.WaitingForScan: vRes = rcScannerCommon.TScanJobStatus_WaitingForScan; break;
