@@ -345,7 +345,7 @@ namespace Quest.Tuning.Oracle.Scanner
 		{
 		    // The new group starts with an empty job dictionary, and OrgXML and CommandTime are
 		    // not carried across.
-		    Group aGroup = new Group()
+		    return new Group()
 		    {
 		        FGroupID = this.FGroupID,
 		        FConnectionProfile = this.FConnectionProfile, 
@@ -354,7 +354,6 @@ namespace Quest.Tuning.Oracle.Scanner
 		        FPath = this.FPath, 
 		        ModifyDT = this.FModifyDT
 		    };
-            return aGroup;
         }
 
         // connection profile to array

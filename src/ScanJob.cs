@@ -534,7 +534,7 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         public ScanJob CloneWithoutSqls()
         {
-            ScanJob aScanJob = new ScanJob() 
+            return new ScanJob() 
             {
                 JobID = this.JobID, 
                 JobType = this.JobType, 
@@ -547,7 +547,6 @@ namespace Quest.Tuning.Oracle.Scanner
                 DurationScanTime = this.DurationScanTime,
                 ParsingSchema = this.ParsingSchema
             };
-            return aScanJob;
         }
     }
 }
