@@ -48,10 +48,10 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             // The resource cultures start in the report culture. The BeforePrint and AfterPrint
             // handlers below switch them, along with the thread UI culture, back and forth.
-            CultureInfo JapaneseCulture = ReportCurrentUICulture;
-            rcSQL_TempForReport.Culture = JapaneseCulture;
-            rcScannerUI_TempForReport.Culture = JapaneseCulture;
-            rcCommon_TempForReport.Culture = JapaneseCulture;
+            CultureInfo reportCulture = ReportCurrentUICulture;
+            rcSQL_TempForReport.Culture = reportCulture;
+            rcScannerUI_TempForReport.Culture = reportCulture;
+            rcCommon_TempForReport.Culture = reportCulture;
 
             InitializeComponent();
             Name = C_ExportFileName;
@@ -99,13 +99,13 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 FConnectionString = value;
                 string strHostString = string.Empty;
-                OraConnectMode strConnectMode = OraConnectMode.SYS;
+                OraConnectMode connectMode = OraConnectMode.SYS;
                 string strUserName = string.Empty;
                 // Host, mode and user come back through ref. The mode starts as SYS and is shown
                 // by its enum name.
-                TConnectionManager.ReverseConnectionString(FConnectionString, ref strUserName, ref strHostString, ref strConnectMode);
+                TConnectionManager.ReverseConnectionString(FConnectionString, ref strUserName, ref strHostString, ref connectMode);
                 tbcHostStringValue.Text = strHostString;
-                tbcConnectAsValue.Text = strConnectMode.ToString();
+                tbcConnectAsValue.Text = connectMode.ToString();
                 tbcUserNameValue.Text = strUserName;
             }
         }
@@ -807,10 +807,10 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 // Restores all three resource cultures and the thread UI culture once the whole
                 // report has printed.
-                CultureInfo SystemCurruentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture = SystemCurrentUICulture;
-                rcSQL_TempForReport.Culture = SystemCurruentUICulture;
-                rcScannerUI_TempForReport.Culture = SystemCurruentUICulture;
-                rcCommon_TempForReport.Culture = SystemCurruentUICulture;
+                CultureInfo systemCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = SystemCurrentUICulture;
+                rcSQL_TempForReport.Culture = systemCulture;
+                rcScannerUI_TempForReport.Culture = systemCulture;
+                rcCommon_TempForReport.Culture = systemCulture;
             }
         }
 
