@@ -308,16 +308,16 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         private void AddTopBeforePrint(XRControl aCheckControl, XRControl aFront, XRControl aBehind, int aDefaultTop)
         {
-            int C_Top = aDefaultTop;
+            int newTop = aDefaultTop;
 
             if (aCheckControl.Visible)
             {
-                C_Top = aCheckControl.Top + aCheckControl.Height + SpaceSeparate;
+                newTop = aCheckControl.Top + aCheckControl.Height + SpaceSeparate;
             }
 
-            int tmpTop = aFront.Top;
-            aFront.Top = C_Top;
-            aBehind.Top -= tmpTop - aFront.Top;
+            int oldTop = aFront.Top;
+            aFront.Top = newTop;
+            aBehind.Top -= oldTop - aFront.Top;
         }
         /// <summary>
         /// Over name adjustment for control position
@@ -329,12 +329,12 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             // Every visible control already in the list moves by aFront.Top minus aBehind.Top, and
             // hidden ones keep their place. Passing the same control twice gives an offset of 0.
-            int abDisTop = aFront.Top - aBehind.Top;
+            int offset = aFront.Top - aBehind.Top;
             foreach (XRControl ct in aControls)
             {
                 if (ct.Visible)
                 {
-                    ct.Top += abDisTop;
+                    ct.Top += offset;
                 }
             }
         }
@@ -708,26 +708,25 @@ namespace Quest.Tuning.Oracle.Scanner
                 // Runs once the plan panel has printed. It lays out the classification, position
                 // and PA sections in that order, each below the last visible one plus
                 // SpaceSeparate. Each step reads the position set by the step before it.
-                int C_Top = 0;
-                C_Top = (lblClassification.Top);
+                int defaultTop = lblClassification.Top;
                 // panOrgPlan is visible here, so the default top passed in is never used and
                 // classification lands below the panel.
-                AddTopBeforePrint(panOrgPlan, lblClassification, lblClassificationValue, C_Top);
+                AddTopBeforePrint(panOrgPlan, lblClassification, lblClassificationValue, defaultTop);
 
-                C_Top = (panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate);
-                AddTopBeforePrint(lblClassificationValue, lblSqlPosition, lblSQLPosValue, C_Top);
+                defaultTop = (panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate);
+                AddTopBeforePrint(lblClassificationValue, lblSqlPosition, lblSQLPosValue, defaultTop);
 
                 // When classification is hidden, the PA section is placed below the plan panel
                 // instead.
                 if (lblClassificationValue.Visible)
                 {
-                    C_Top = lblClassificationValue.Top + lblClassificationValue.Height + SpaceSeparate;
+                    defaultTop = lblClassificationValue.Top + lblClassificationValue.Height + SpaceSeparate;
                 }
                 else
                 {
-                    C_Top = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
+                    defaultTop = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
                 }
-                AddTopBeforePrint(lblSQLPosValue, lblPAInformation, tbPAInformation, C_Top);
+                AddTopBeforePrint(lblSQLPosValue, lblPAInformation, tbPAInformation, defaultTop);
             }
         }
 
