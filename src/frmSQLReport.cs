@@ -281,7 +281,7 @@ namespace Quest.Tuning.Oracle.Scanner
         //Use postion of FcheckControl' bottom as new top of FFront, FBehind will be changed according.
         private void AddTopBeforePrint(XRControl aCheckControl, XRControl aFront, XRControl aBehind, int aDefaultTop)
         {
-            int oldHeight = 0;
+            int oldTop = 0;
             int newtop = aDefaultTop;
 
             // When the check control is hidden, aFront goes to aDefaultTop instead.
@@ -290,14 +290,13 @@ namespace Quest.Tuning.Oracle.Scanner
                 newtop = aCheckControl.Top + aCheckControl.Height + SpaceSeparate;
             }
 
-            // oldHeight holds the previous Top of aFront, not a height.
-            oldHeight = aFront.Top;
+            oldTop = aFront.Top;
 
             aFront.Top = newtop;
             // aBehind moves by the same delta as aFront, so the gap between them is kept. For
             // example, aFront goes from 200 to 430 (panel bottom 400 + 30), and aBehind goes from
             // 220 to 450.
-            aBehind.Top = aBehind.Top - (oldHeight - aFront.Top);            
+            aBehind.Top = aBehind.Top - (oldTop - aFront.Top);            
         }
 
         //Use difference between FFront & FBehind as new top of other FControls
@@ -589,20 +588,19 @@ namespace Quest.Tuning.Oracle.Scanner
             // restacked 30 units apart under its current bottom.
             if (this.panOrgPlan.Visible)
             {
-                int classi = 0;
-                classi = this.lblClassification.Top;
-                AddTopBeforePrint(this.panOrgPlan, this.lblClassification, this.lblClassificationValue, classi);
+                int defaultTop = this.lblClassification.Top;
+                AddTopBeforePrint(this.panOrgPlan, this.lblClassification, this.lblClassificationValue, defaultTop);
 
-                classi = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
-                AddTopBeforePrint(this.lblClassificationValue, this.lblSqlPosition, this.lblSQLPosValue, classi);
+                defaultTop = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
+                AddTopBeforePrint(this.lblClassificationValue, this.lblSqlPosition, this.lblSQLPosValue, defaultTop);
 
                 // With the classification value hidden, PA is placed from the panel bottom so no
                 // empty slot is left.
                 if (lblClassificationValue.Visible)
-                    classi = this.lblClassificationValue.Top + this.lblClassificationValue.Height + SpaceSeparate;
+                    defaultTop = this.lblClassificationValue.Top + this.lblClassificationValue.Height + SpaceSeparate;
                 else
-                    classi = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
-                AddTopBeforePrint(this.lblSQLPosValue, this.lblPAInformation, this.tbPAInformation, classi);
+                    defaultTop = panOrgPlan.Top + panOrgPlan.Height + SpaceSeparate;
+                AddTopBeforePrint(this.lblSQLPosValue, this.lblPAInformation, this.tbPAInformation, defaultTop);
             }
         }
         private void lblClassificationValue_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
