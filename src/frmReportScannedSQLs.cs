@@ -463,7 +463,7 @@ namespace Quest.Tuning.Oracle.Scanner
             {
                 return;
             }
-            bool IsExceptionOccur = false;
+            bool isDbmsXPlanText = false;
 
             switch (ImgMode)
             {
@@ -493,7 +493,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     }
                     // Set for every text-format mode, which keeps the plan notes label hidden
                     // below; TextOfDbms leaves it false.
-                    IsExceptionOccur = true;
+                    isDbmsXPlanText = true;
                     break;
                 case TPlanImageMode.OutlinePlan:
                 case TPlanImageMode.FullPlan:
@@ -554,7 +554,7 @@ namespace Quest.Tuning.Oracle.Scanner
             #region lblOriPlanNotes  Information
             lblOriPlanNotes1.Text = PlanImageArrayHelper.GetPlanNotes(SQLInfo.PlanXML, TParaComm.Instance.LanguageName);
             // Shown only when notes exist, the panel is visible and no text-format mode ran.
-            lblOriPlanNotes1.Visible = lblOriPlanNotes1.Text != string.Empty && panOrgPlan.Visible == true && !IsExceptionOccur;
+            lblOriPlanNotes1.Visible = lblOriPlanNotes1.Text != string.Empty && panOrgPlan.Visible == true && !isDbmsXPlanText;
             // Placed directly under panOrgPlan, using the height just set for this row.
             lblOriPlanNotes1.LocationF = new System.Drawing.PointF(panOrgPlan.LocationF.X, panOrgPlan.LocationF.Y + panOrgPlan.HeightF);
             #endregion

@@ -418,7 +418,7 @@ namespace Quest.Tuning.Oracle.Scanner
 	        }
 	        XRLabel aSQLText = ((XRLabel)(this.DetailBand.FindControl("lblSQLText", true)));
 	        XRLabel aConvertedSQLText = ((XRLabel)(this.DetailBand.FindControl("lblConvertedSQLText", true)));
-			bool isOutLinedPlan = false;//not outlined into one line
+			bool isDbmsXPlanText = false;
 
 	        #region image indicator
 
@@ -448,7 +448,7 @@ namespace Quest.Tuning.Oracle.Scanner
 					    }
 
 					    // Notes are not shown under a DBMS_XPLAN text plan.
-					    isOutLinedPlan = true;
+					    isDbmsXPlanText = true;
 					    break;
 				    }
                 case TPlanImageMode.OutLineText:
@@ -511,7 +511,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
 		    #region Optimized or not optimized note
             this.lblOrgPlanNotes.Text = PlanImageArrayHelper.GetPlanNotes(aSQL.PlanXML, TParaComm.Instance.LanguageName);
-            this.lblOrgPlanNotes.Visible = this.lblOrgPlanNotes.Text != string.Empty && this.panOrgPlan.Visible && !isOutLinedPlan;
+            this.lblOrgPlanNotes.Visible = this.lblOrgPlanNotes.Text != string.Empty && this.panOrgPlan.Visible && !isDbmsXPlanText;
             // The notes sit directly under the panel, whose height was just set for this row.
             this.lblOrgPlanNotes.LocationF = new PointF(this.panOrgPlan.LocationF.X, this.panOrgPlan.LocationF.Y + this.panOrgPlan.HeightF);
             #endregion
