@@ -245,8 +245,7 @@ namespace Quest.Tuning.Oracle.Scanner
                 }
                 
                 // This records the time the job row was assigned, not the time the report prints.
-                DateTime d = System.DateTime.Now;
-                tbcGenerateTimeValue.Text = d.ToString();
+                tbcGenerateTimeValue.Text = System.DateTime.Now.ToString();
             }
         }
         #endregion
@@ -263,7 +262,7 @@ namespace Quest.Tuning.Oracle.Scanner
             ReportUIComponent_NoCustomFontNeeded.Add("lblConvertedSQLText");
             ReportUIComponent_NoCustomFontNeeded.Add("xrPageInfo1");
 
-            CustomFontUtil.Subscribe(CustomFontUserType.FormReport, (IUseCustomFont)this);
+            CustomFontUtil.Subscribe(CustomFontUserType.FormReport, this);
             Font customFont = CustomFontUtil.GetFont(CustomFontUserType.FormScanMain);
             if (customFont != null)
             {
@@ -416,8 +415,6 @@ namespace Quest.Tuning.Oracle.Scanner
 	        {
 	            return;
 	        }
-	        XRLabel aSQLText = ((XRLabel)(this.DetailBand.FindControl("lblSQLText", true)));
-	        XRLabel aConvertedSQLText = ((XRLabel)(this.DetailBand.FindControl("lblConvertedSQLText", true)));
 			bool isDbmsXPlanText = false;
 
 	        #region image indicator
@@ -481,8 +478,7 @@ namespace Quest.Tuning.Oracle.Scanner
 					        aImage = PlanImageArrayHelper.GetPlanImageArray(this.panOrgPlan.Width, aSQL.PlanXML, ImgMode == TPlanImageMode.WholePlan, TParaComm.Instance.LanguageName);
 					        for (int i = 0; i < aImage.Length; i++)
 					        {
-						        XRPictureBox aImageBox = null;
-						        aImageBox = new XRPictureBox();
+						        XRPictureBox aImageBox = new XRPictureBox();
 						        aImagePanel.Controls.Add(aImageBox);
 						        aImageBox.Image = aImage[i];
 						        aImageBox.Sizing = DevExpress.XtraPrinting.ImageSizeMode.AutoSize;
@@ -639,14 +635,14 @@ namespace Quest.Tuning.Oracle.Scanner
 			    {
 				    return;
 			    }
-			    string aFmtString = "";
+			    string positionText = "";
                 // A position is shown only when both line and column are not -1. Otherwise the
                 // label is empty.
                 if (aSQL.SQLPos.Line != -1 && aSQL.SQLPos.Column != -1)
                 {
-                    aFmtString = aFmtString + string.Format(rcScannerUI_TempForReport.SQLIsLocatedAtLine0Column1, aSQL.SQLPos.Line, aSQL.SQLPos.Column);
+                    positionText = positionText + string.Format(rcScannerUI_TempForReport.SQLIsLocatedAtLine0Column1, aSQL.SQLPos.Line, aSQL.SQLPos.Column);
                 }
-                this.lblSQLPosValue.Text = aFmtString;
+                this.lblSQLPosValue.Text = positionText;
             }
         }
 
