@@ -257,8 +257,7 @@ namespace Quest.Tuning.Oracle.Scanner
 
                 // The generation time is taken when the row is assigned, not when the report
                 // prints.
-                DateTime dt = System.DateTime.Now;
-                tbcGenerateTimeValue.Text = DisplayFormat.ToDisplay(dt);
+                tbcGenerateTimeValue.Text = DisplayFormat.ToDisplay(System.DateTime.Now);
             }
         }
 
@@ -523,8 +522,7 @@ namespace Quest.Tuning.Oracle.Scanner
                             Pics = PlanImageArrayHelper.GetPlanImageArray(panOrgPlan.Width, SQLInfo.PlanXML, ImgMode == TPlanImageMode.NoStat, TParaComm.Instance.LanguageName);
                             for (int m = 0; m < Pics.Length; m++)
                             {
-                                XRPictureBox picOrgPlan = null;
-                                picOrgPlan = new XRPictureBox();
+                                XRPictureBox picOrgPlan = new XRPictureBox();
                                 panel.Controls.Add(picOrgPlan);
                                 picOrgPlan.Image = Pics[m];
                                 picOrgPlan.Sizing = DevExpress.XtraPrinting.ImageSizeMode.AutoSize;
