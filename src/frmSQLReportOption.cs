@@ -18,7 +18,7 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             InitializeComponent();
 
-            blnIsPAJob = aJobType == TCommonScanJobType.Security_Scan ? true : false;
+            blnIsPAJob = aJobType == TCommonScanJobType.Security_Scan;
             
             string errMsg;
             LoadOptions(out errMsg);
@@ -48,7 +48,6 @@ namespace Quest.Tuning.Oracle.Scanner
 
             try
             {
-                var parameters = TParaScan.Instance;
                 SetCheckBox(chkSQLClassifi, TParaScan.Instance.ReportSQLClassifi);
                 SetCheckBox(chkSQLConversion, TParaScan.Instance.ReportSQLConversion);
                 SetCheckBox(chkSQLExecutionPlan, TParaScan.Instance.ReportSQLExecutionPlan);
@@ -124,8 +123,8 @@ namespace Quest.Tuning.Oracle.Scanner
         {
             // Only direct children of the panel are checked. A checked but disabled box does not
             // count, so an empty selection keeps OK disabled.
-            foreach (Control obj in alstControl)
-                if (obj is CheckEdit && ((CheckEdit)obj).Enabled && ((CheckEdit)obj).Checked)
+            foreach (Control control in alstControl)
+                if (control is CheckEdit && control.Enabled && ((CheckEdit)control).Checked)
                     return true;
             return false;
         }
@@ -150,9 +149,9 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         private void AddEventForCheckEdit(Control.ControlCollection alstControl)
         {
-            foreach (Control obj in alstControl)
-                if (obj is CheckEdit && ((CheckEdit)obj).Enabled)
-                    ((CheckEdit)obj).CheckedChanged += (sender, e) => btnOk.Enabled = IsAtLeastOneSelected(alstControl);
+            foreach (Control control in alstControl)
+                if (control is CheckEdit && control.Enabled)
+                    ((CheckEdit)control).CheckedChanged += (sender, e) => btnOk.Enabled = IsAtLeastOneSelected(alstControl);
         }
 
         private void frmSQLReportOption_Shown(object sender, EventArgs e)
