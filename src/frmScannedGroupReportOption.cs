@@ -104,8 +104,6 @@ namespace Quest.Tuning.Oracle.Scanner
             aErrMsg = "";
             try
             {
-                TParaScan lPara = TParaScan.Instance;
-
                 SetCheckBox(chkJobStatus,            TParaScan.Instance.ReportGroupJobStatus);
                 SetCheckBox(chkJobType,              TParaScan.Instance.ReportGroupJobType);
                 SetCheckBox(chkSQLClassification,    TParaScan.Instance.ReportGroupSQLClassification);
@@ -147,12 +145,12 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         private bool IsAtLeastOneSelected(System.Windows.Forms.Control.ControlCollection alstControl)
         {
-            foreach (Control lConn in alstControl)
+            foreach (Control lControl in alstControl)
             {
-                CheckEdit lChkConn = lConn as CheckEdit;
-                if (lChkConn != null && lConn.Enabled == true)
+                CheckEdit lCheckEdit = lControl as CheckEdit;
+                if (lCheckEdit != null && lControl.Enabled == true)
                 {
-                    if (lChkConn.Checked == true) return true;
+                    if (lCheckEdit.Checked == true) return true;
                 }
             }
             return false;
@@ -164,12 +162,12 @@ namespace Quest.Tuning.Oracle.Scanner
         /// </summary>
         private void AddEventForCheckEdit(System.Windows.Forms.Control.ControlCollection alstControl)
         {
-            foreach (Control lConn in alstControl)
+            foreach (Control lControl in alstControl)
             {
-                CheckEdit lChkConn = lConn as CheckEdit;
-                if (lChkConn != null && lConn.Enabled == true)
+                CheckEdit lCheckEdit = lControl as CheckEdit;
+                if (lCheckEdit != null && lControl.Enabled == true)
                 {
-                    lChkConn.CheckedChanged += delegate(object sender, EventArgs e)
+                    lCheckEdit.CheckedChanged += delegate(object sender, EventArgs e)
                     {
                         this.btnOk.Enabled = IsAtLeastOneSelected(alstControl);
                     };
