@@ -196,8 +196,8 @@ namespace Quest.Tuning.Oracle.Scanner
 			{
 				if (control is CheckEdit && control.Enabled)
 				{
-					CheckEdit cbCheckEd = (CheckEdit)control;
-					cbCheckEd.CheckedChanged += delegate
+					CheckEdit checkEdit = (CheckEdit)control;
+					checkEdit.CheckedChanged += delegate
 					{
 						btnOk.Enabled = IsAtLeastOneSelected(alstControl);
 					};
