@@ -177,12 +177,10 @@ namespace Quest.Tuning.Oracle.Scanner
         }
         public override Jobs GetInspJobs(JobGroup aSelectedInspectorGroup)
         {
-            Jobs ReturnJobs = new Jobs();
             return this.GetInspectorJobsDelegateInstance(aSelectedInspectorGroup);
         }
         public override JobGroups GetInspGroups()
         {
-            JobGroups ReturnGroups = new JobGroups();
             return this.GetInspectorGroupsDelegateInstance();
         }
         public override string GetAddJobConnectionProfile()
@@ -232,9 +230,9 @@ namespace Quest.Tuning.Oracle.Scanner
 
         public static bool ResetDefaultLayout()
         {
-            bool ResetDBObjHeaderLayout = ucAddJobWizardDatabaseObjectsCtrl.ResetDefaultLayout(FWizardModule);
-            bool ResetSourceCodeLayout = ucAddJobWizardSourceCodeCtrl.ResetDefaultLayout(FWizardModule);
-            bool ResetSQLInspectorLayout = ucAddJobWizardSQLInspectorCtrl.ResetDefaultLayout(FWizardModule);
+            ucAddJobWizardDatabaseObjectsCtrl.ResetDefaultLayout(FWizardModule);
+            ucAddJobWizardSourceCodeCtrl.ResetDefaultLayout(FWizardModule);
+            ucAddJobWizardSQLInspectorCtrl.ResetDefaultLayout(FWizardModule);
             return true;
         }
     }
