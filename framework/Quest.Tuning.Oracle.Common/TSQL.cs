@@ -90,8 +90,8 @@ namespace Quest.Tuning.Oracle.Common
     }
 
     /// <summary>
-    /// One scanned SQL statement, read from and written to its SQL element (see the team
-    /// contract, part 6). Fields never set are not written, so a request carries only what the
+    /// One scanned SQL statement, read from and written to its SQL element.
+    /// Fields never set are not written, so a request carries only what the
     /// caller set; reading merges the fields present into the object.
     /// </summary>
     public class TSQL

@@ -942,7 +942,7 @@ namespace QTScanLib
         }
 
         /// <summary>
-        /// A SQL (contract 6). The list form leaves out the text, plan and information pages.
+        /// A SQL element, as TSQL reads it. The list form leaves out the text, plan and information pages.
         /// </summary>
         private static void WriteSql(XmlWriter w, TRepoGroup g, TRepoJob j, TRepoSql q, bool aFull)
         {

@@ -597,7 +597,7 @@ namespace QTScanLib
         }
 
         /// <summary>
-        /// Plan XML of contract 7 (Plan/Step, nested by depth); empty for an invalid statement.
+        /// The plan XML (Plan/Step, nested by depth); empty for an invalid statement.
         /// </summary>
         public static string PlanXml(TSqlAnalysis a, string aSchema)
         {
