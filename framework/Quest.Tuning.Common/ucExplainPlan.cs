@@ -122,7 +122,7 @@ namespace Quest.Tuning.Common
             }
         }
 
-        public void SavePlanUserPreference(string aFileName, object aSomething)
+        public void SavePlanUserPreference(string aFileName, object aUnused)
         {
             try
             {
