@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
         public RepositoryItemComboBox Properties { get { return properties; } }
         public object EditValue
         {
-            get { return SelectedItem ?? (object)Text; }
+            get { return SelectedItem ?? Text; }
             set { int i = value == null ? -1 : Items.IndexOf(value); if (i >= 0) SelectedIndex = i; else Text = Convert.ToString(value); }
         }
     }
