@@ -33,7 +33,7 @@ namespace Scanner.Tests
                 ScannerApp.ObjectJob("SCOTT", "HIGH_EARNERS", TCommonScanJobSubType.FUNCTION));
             App.Scan(vGroup, aName + ".sql");
             SelectJobs(0);
-            App.WaitFor(() => App.Sqls.Rows.Count == 3 && (bool)App.Ui(() => App.Field("FCurrentDrJob") != null), "the SQL list of the scanned job");
+            App.WaitFor(() => App.Sqls.Rows.Count == 3 && App.Ui(() => App.Field("FCurrentDrJob") != null), "the SQL list of the scanned job");
             return vGroup;
         }
 
