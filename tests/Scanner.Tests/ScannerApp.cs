@@ -60,15 +60,15 @@ namespace Scanner.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
 
             ManualResetEvent vShown = new ManualResetEvent(false);
-            Thread vUIThread = FUIThread = new Thread(() =>
+            FUIThread = new Thread(() =>
             {
                 Main = Program.CreateMainWindow();
                 Main.Shown += delegate { vShown.Set(); };
                 Application.Run(Main);
             });
-            vUIThread.SetApartmentState(ApartmentState.STA);
-            vUIThread.IsBackground = true;
-            vUIThread.Start();
+            FUIThread.SetApartmentState(ApartmentState.STA);
+            FUIThread.IsBackground = true;
+            FUIThread.Start();
             if (!vShown.WaitOne(60000))
                 throw new TimeoutException("the main window did not open");
             Screen = Ui(() => (ScannerUI)Main.Controls[0]);
