@@ -873,7 +873,7 @@ namespace Quest.Tuning.Oracle.Scanner
                                                           groupScanJob);
                     break;
                 case TAction.GenerateGroupSummaryReport:
-                    GenarateGroupSummaryReport();
+                    GenerateGroupSummaryReport();
                     break;
 
                 case TAction.GetSQLList:

@@ -197,7 +197,7 @@ namespace Quest.Tuning.Oracle.Scanner
         /// The summary is built from the grid's current data when this runs and goes into a modal
         /// preview that is disposed on close.
         /// </summary>
-        private void GenarateGroupSummaryReport()
+        private void GenerateGroupSummaryReport()
         {
             using (frmGroupSummaryReport report = new frmGroupSummaryReport(GetDataForSummaryReport()))
                 report.ShowPreviewDialogCustom();
