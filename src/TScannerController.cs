@@ -9,7 +9,7 @@ using Quest.Tuning.Common;
 using Quest.Tuning.Common.DebugLog;
 using Quest.Tuning.MessageBox;
 using Quest.Tuning.Oracle.Common;
-using COMUSER = System.Windows.Forms;
+using System.Windows.Forms;
 using Quest.Tuning.Common.Business.CollectUserStatistics;
 using Quest.Tuning.Oracle.ConnectionPoolWrapper;
 using Quest.Tuning.Common.Business.DebugLog;
@@ -899,12 +899,12 @@ namespace Quest.Tuning.Oracle.Scanner
             ExecuteInUI(TScannerControllerActions.ScanJob_Scanning, ivScanJob);
         }
 
-        private void SaveLayout(String strFileName, COMUSER.Control sender)
+        private void SaveLayout(String strFileName, Control sender)
         {
             SaveLayout SaveL = new SaveLayout();
             SaveL.SaveFormLayout(strFileName, sender);
         }
-        private void LoadLayout(String strFileName, COMUSER.Control sender)
+        private void LoadLayout(String strFileName, Control sender)
         {
             SaveLayout SaveL = new SaveLayout();
             SaveL.LoadFormLayout(strFileName, sender);
@@ -1187,7 +1187,7 @@ namespace Quest.Tuning.Oracle.Scanner
                     {
                         case TScannerUIActions.ScanGroup_Add:
                             TLogMessage.SendError(LogCategory.Scanner, lvException.Message);
-                            ShowMessage.Error(String.Format(rcScannerCommon.FailedToCreateAJobGroup, lvException.Message), COMUSER.MessageBoxButtons.OK);
+                            ShowMessage.Error(String.Format(rcScannerCommon.FailedToCreateAJobGroup, lvException.Message), MessageBoxButtons.OK);
                             return null;
                         case TScannerUIActions.SQL_Request:
                             TLogMessage.SendError(LogCategory.Scanner, lvException.Message);
